@@ -1,0 +1,9 @@
+namespace CashFlowPlanner.Model
+{
+    public enum CFDirection
+    {
+        Income,
+        Expense,
+        Unknown
+    }
+}

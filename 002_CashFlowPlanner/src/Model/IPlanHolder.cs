@@ -1,0 +1,7 @@
+namespace CashFlowPlanner.Model
+{
+    public interface IPlanHolder
+    {
+        CashFlowPlan ThePlan { get; set; }
+    }
+}

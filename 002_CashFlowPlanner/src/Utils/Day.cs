@@ -1,0 +1,148 @@
+using System;
+using Newtonsoft.Json;
+using CashFlowPlanner.App;
+
+namespace CashFlowPlanner.Utils
+{
+
+	/// <summary>
+	/// A one-day period; first and last date are the same stored value, including any time of day
+	/// it was set with.
+	/// </summary>
+	public class Day : IPeriod, IComparable, IComparable<Day>, IEquatable<Day>
+	{
+		#region Constructors
+
+		public Day ()
+		{
+		}
+		
+		public Day (DateTime date)
+		{
+			SetFromDate(date);
+		}
+
+		#endregion
+
+		#region Set
+
+		private DateTime m_theDay;
+		
+		public void SetFromDate (DateTime date)
+		{
+			m_theDay = date;
+		}
+
+		#endregion
+
+		#region IPeriod implementation
+
+		public DateTime IncrementDateOnAPeriod (DateTime date)
+		{
+			return date.AddDays (1);
+		}
+
+		public bool ContainsDate (DateTime date)
+		{
+			// Exact DateTime equality, so a date carrying a time of day does not match a day
+			// stored at midnight.
+			return date == m_theDay;
+		}
+
+		#endregion
+
+		#region IObjPeriod implementation
+
+		public DateTime FirstDate {
+			get {
+				return m_theDay;
+			}
+		}
+
+		public DateTime LastDate {
+			get {
+				return m_theDay;
+			}
+		}
+
+		public string ValueStr {
+			get {
+				var ret = DateUtil.Date2Str (FirstDate);
+				return ret;
+			}
+		}
+
+		public string ValueStrLong {
+			get {
+				string ret;
+				// Only the first day of a month gets a long label; every other day yields an empty
+				// string.
+				if (m_theDay.Day == 1)
+					ret = ValueStr;
+				else
+					ret = "";
+				return ret;
+			}
+		}
+
+		#endregion
+
+		public void Increment ()
+		{
+			m_theDay = m_theDay.AddDays (1);
+		}
+
+		public static int GetDaysBetween (Day d1, Day d2)
+		{
+			// Whole days from d1 to d2; negative when d2 is earlier, and partial days are
+			// truncated.
+			return (int)d2.FirstDate.Subtract (d1.FirstDate).Days;
+		}
+
+        #region IComparable<Day> implementation
+
+        public int CompareTo (Day other)
+		{
+			int ret = FirstDate.CompareTo (other.FirstDate);
+			return ret;
+		}
+
+        #endregion
+
+        #region IEquatable<Day> implementation
+
+        public bool Equals (Day other)
+		{
+			return FirstDate.Equals (other.FirstDate);
+		}
+
+        #endregion
+
+        #region Overrides
+
+        public override bool Equals (object obj)
+		{
+			// The cast throws for an object that is not a Day, and a null argument fails when
+			// Equals reads other.FirstDate.
+			return Equals ((Day)obj);
+		}
+		
+		public override int GetHashCode ()
+		{
+			return FirstDate.GetHashCode ();
+		}
+
+		#endregion
+
+		#region IComparable implementation
+
+		public int CompareTo (object obj)
+		{
+			return CompareTo ((Day)obj);
+		}
+
+		#endregion
+
+		
+	}
+}
