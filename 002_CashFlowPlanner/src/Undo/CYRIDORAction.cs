@@ -33,6 +33,19 @@ namespace CashFlowPlanner.Undo
             // increments do not change this copy.
             _previousEditStats = _editor.EditStats;
 		}
+        public void Undo()
+        {
+            // The state the edit left is kept first, so Redo can bring it back.
+            _nextState = SaverReader.SaveToMemory(_planHolder.ThePlan);
+            _nextEditStats = _editor.EditStats;
+            _planHolder.ThePlan = SaverReader.ReadFromMemory(_previousState);
+            _editor.EditStats = _previousEditStats;
+        }
+        public void Redo()
+        {
+            _planHolder.ThePlan = SaverReader.ReadFromMemory(_nextState);
+            _editor.EditStats = _nextEditStats;
+        }
         public void Dispose()
         {
             // Ends the busy period that Do() opened in the undo manager and raises its change

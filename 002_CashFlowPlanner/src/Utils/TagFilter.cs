@@ -237,8 +237,7 @@ namespace CashFlowPlanner.Utils
             if (this == other)
                 return;
 			
-			// Copies into the shared plan tag set, not into this filter's own selection.
-			m_AllTags.CopyFrom (other.m_AllTags);
+			base.CopyFrom (other);
 			m_hasEmptyTag = other.m_hasEmptyTag;
 			m_hasFullTags = other.m_hasFullTags;
 		}
