@@ -181,9 +181,9 @@ namespace CashFlowPlanner.Model
                 // for a monthly event starting the 27th (if it's a leap year)
                 if (i_period != CFPeriod.Month)
                     date2 = DateUtil.Min(date2, new DateTime(date1.Year, date1.Month, DateTime.DaysInMonth(date1.Year, date1.Month)));
-                // number in [date1.day..date2.day]
+                // number in [date1.day..date2.day]; a day past the month's end falls on its last day
                 if (date1.Day <= date2.Day)
-                    ret = (date1.Day <= number && number <= date2.Day);
+                    ret = (date1.Day <= number && Math.Min(number, DateTime.DaysInMonth(date2.Year, date2.Month)) <= date2.Day);
                 else
                     ret = (date1.Day <= number || number <= date2.Day);
             }

@@ -62,10 +62,11 @@ namespace CashFlowPlanner.Stats
 		/// <summary> Works out shares and averages, then sorts by sum, largest first. </summary>
 		public void Complete()
 		{
-			// A period shorter than a month (or week) counts as one, so the average is not
-			// larger than the sum.
-			double months = m_settings != null ? Math.Max(m_settings.NumOfMonths, 1.0) : 1.0;
-			double weeks = m_settings != null ? Math.Max(m_settings.NumOfWeeks, 1.0) : 1.0;
+			// The period includes its To date, so 1 January to 31 December is 12 months. A period
+			// shorter than a month (or week) counts as one, so the average is not larger than the sum.
+			DateTime end = m_settings != null ? m_settings.To.AddDays(1) : DateTime.MinValue;
+			double months = m_settings != null ? Math.Max(Utils.DateUtil.GetMonthsBetween(m_settings.From, end), 1.0) : 1.0;
+			double weeks = m_settings != null ? Math.Max(Utils.DateUtil.GetWeeksBetween(m_settings.From, end), 1.0) : 1.0;
 			foreach (CFEventTypeStats typeStats in m_TypeStatsList)
 			{
 				typeStats.Complete(m_Total.Sum, months, weeks);

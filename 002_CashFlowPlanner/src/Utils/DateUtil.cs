@@ -44,7 +44,9 @@ namespace CashFlowPlanner.Utils
 
         /// <summary>
         /// The culture of the machine's regional settings, which the program's language choice
-        /// replaces on the UI thread. A new thread starts with it, so it is read from one.
+        /// replaces on the UI thread. On .NET Framework a new thread starts with it, so it is read
+        /// from one; Mono's threads inherit the creator's culture, and Mono takes the machine's
+        /// locale from the environment (LANG), which InstalledUICulture gives.
         /// </summary>
         private static CultureInfo localCulture
         {
@@ -53,9 +55,16 @@ namespace CashFlowPlanner.Utils
                 if (s_LocalCulture == null)
                 {
                     CultureInfo ci = null;
-                    Thread reader = new Thread(() => { ci = Thread.CurrentThread.CurrentCulture; });
-                    reader.Start();
-                    reader.Join();
+                    if (Type.GetType("Mono.Runtime") != null)
+                    {
+                        ci = CultureInfo.InstalledUICulture;
+                    }
+                    else
+                    {
+                        Thread reader = new Thread(() => { ci = Thread.CurrentThread.CurrentCulture; });
+                        reader.Start();
+                        reader.Join();
+                    }
                     s_LocalCulture = ci ?? CultureInfo.CurrentCulture;
                 }
                 return s_LocalCulture;

@@ -26,6 +26,7 @@ namespace JaldeTec.App
 
             // The data folder sits under the user's Documents folder, with a fixed subfolder name.
             _fileHomeDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Cash and the City";
+            Directory.CreateDirectory(_fileHomeDir);
 			_parentAssembly = parentAssembly;
 			_appBuild = this.AssemblyProduct + " " + this.AssemblyVersion;
 			base.OnRun();

@@ -254,17 +254,17 @@ namespace JaldeTec.Forms
                 if (IncomeRadioButton.Checked)
                 {
                     o_event.EventType = (CFEventType) IncomeEventTypeBox.SelectedItem;
-                    o_event.Direction = CFDirection.Inflow;
+                    o_event.Direction = CFDirection.Income;
                 }
                 else if (ExpenseRadioButton.Checked)
                 {
                     o_event.EventType = (CFEventType) ExpenseEventTypeBox.SelectedItem;
-                    o_event.Direction = CFDirection.Outflow;
+                    o_event.Direction = CFDirection.Expense;
                 }
                 else
                 {
                     o_event.EventType = null;
-                    o_event.Direction = CFDirection.Unspecified;
+                    o_event.Direction = CFDirection.Unknown;
                 }
                 if (!isCheckingEvent)
                 {
@@ -274,7 +274,7 @@ namespace JaldeTec.Forms
             if (TabControlEventCategory.SelectedTab == TabTransfer && selectedTargetAccount != null)
             {
                 o_event.EventType = (CFEventType)TransferEventTypeBox.SelectedItem;
-                o_event.Direction = CFDirection.Outflow;
+                o_event.Direction = CFDirection.Expense;
                 if (!isCheckingEvent)
                 {
                     o_event.Account = MainFormBase.Instance.ActivePlan.ActiveAccount;
@@ -346,13 +346,13 @@ namespace JaldeTec.Forms
         {
             // The radio is checked first because its handler blanks the other box, which then gets
             // index 0 again. Any other direction changes neither the radios nor the boxes.
-            if (i_dir == CFDirection.Inflow)  // set income type as selected
+            if (i_dir == CFDirection.Income)  // set income type as selected
             {
                 IncomeRadioButton.Checked = true;
                 IncomeEventTypeBox.Text = (string) i_etype;
                 ExpenseEventTypeBox.SelectedIndex = 0;
             }
-            else if (i_dir == CFDirection.Outflow)
+            else if (i_dir == CFDirection.Expense)
             {
                 ExpenseRadioButton.Checked = true;
                 IncomeEventTypeBox.SelectedIndex = 0;
@@ -569,7 +569,7 @@ namespace JaldeTec.Forms
             CFEventType eventType = (CFEventType) IncomeEventTypeBox.SelectedItem;
             if (eventType == CFEventTypeList.AddNewEventType)
             {
-                DialogResult r = callAddEventTypeDialog(CFDirection.Inflow);
+                DialogResult r = callAddEventTypeDialog(CFDirection.Income);
                 if (r != DialogResult.OK)
                 {
                     IncomeEventTypeBox.SelectedIndex = 0; // Not particularly satisfying.
@@ -583,7 +583,7 @@ namespace JaldeTec.Forms
             CFEventType eventType = (CFEventType) ExpenseEventTypeBox.SelectedItem;
             if (eventType == CFEventTypeList.AddNewEventType)
             {
-                DialogResult r = callAddEventTypeDialog(CFDirection.Outflow);
+                DialogResult r = callAddEventTypeDialog(CFDirection.Expense);
                 if (r != DialogResult.OK)
                 {
                     ExpenseEventTypeBox.SelectedIndex = 0; // Not particularly satisfying.

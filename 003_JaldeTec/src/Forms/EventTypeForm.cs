@@ -99,7 +99,7 @@ namespace JaldeTec.Forms
             }
             else
             {
-                dir = CFDirection.Neutral;
+                dir = CFDirection.Unknown;
             }
             return dir;
         }
@@ -129,8 +129,8 @@ namespace JaldeTec.Forms
                 }
                 else
                 {
-                    // Neutral leaves both buttons unchecked, and getSelectedDir then yields
-                    // Neutral unless the user picks one.
+                    // Unknown leaves both buttons unchecked, and getSelectedDir then yields
+                    // Unknown unless the user picks one.
                     IncomeRB.Checked = false;
                     ExpenseRB.Checked = false;
                 }

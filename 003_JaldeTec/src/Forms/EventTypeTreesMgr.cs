@@ -46,8 +46,8 @@ namespace JaldeTec.Forms
 
 		void initTrees()
 		{
-			initTree(CFDirection.In);
-			initTree(CFDirection.Out);
+			initTree(CFDirection.Income);
+			initTree(CFDirection.Expense);
 			m_Filter.EventTypeList.OnAddEventType += EventTypeList_OnAddEventType;
 			m_Filter.EventTypeList.OnDeleteEventType += EventTypeList_OnDeleteEventType;
 			m_Filter.EventTypeList.OnMoveEventType += EventTypeList_OnMoveEventType;
@@ -56,8 +56,8 @@ namespace JaldeTec.Forms
 
 		void EventTypeList_OnChange()
 		{
-			initTree(CFDirection.In);
-			initTree(CFDirection.Out);
+			initTree(CFDirection.Income);
+			initTree(CFDirection.Expense);
 		}
 
 		void uninitTrees()
@@ -70,7 +70,7 @@ namespace JaldeTec.Forms
 
 		TreeView getTree(CFDirection i_dir)
 		{
-			if (i_dir == CFDirection.In)
+			if (i_dir == CFDirection.Income)
 				return IncomesTree;
 			return ExpensesTree;
 		}
@@ -104,7 +104,7 @@ namespace JaldeTec.Forms
 		
 		string rootName(CFDirection i_dir)
 		{
-			if (i_dir == CFDirection.In)
+			if (i_dir == CFDirection.Income)
 				return Res.Str(CultResources.STR_Incomes);
 			return Res.Str(CultResources.STR_Expenses);
 		}

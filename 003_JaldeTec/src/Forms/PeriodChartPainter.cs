@@ -420,7 +420,7 @@ namespace JaldeTec.Forms
             }
 
             string toolTipTitle = periodStats.PeriodStr;
-            if (periodStats.Period is Day)
+            if (periodStats.Period is CashFlowPlanner.Utils.Day)
             {
                 toolTipTitle += ", " + DateUtil.GetWeekDayShort(periodStats.Period.FirstDate);
             }

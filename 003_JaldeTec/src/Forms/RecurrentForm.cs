@@ -360,14 +360,14 @@ namespace JaldeTec.Forms
             CurDaysControl = null;
 
             // No event shows the period selection prompt.
-            CFPeriod period = (i_event == null) ? CFPeriod.SELECT_PERIOD : i_event.Period;
+            CFPeriod period = (i_event == null) ? CFPeriod.NotSpecified : i_event.Period;
 
             switch (period)
             {
-                case CFPeriod.SELECT_PERIOD:
+                case CFPeriod.NotSpecified:
                     labelDays.Text = CultResources.STR_LabelSelectPeriod;
                     break;
-                case CFPeriod.DAILY:
+                case CFPeriod.Day:
                     labelDays.Text = CultResources.STR_LabelEachDay;
                     break;
                 default:

@@ -208,6 +208,9 @@ namespace JaldeTec.Forms
                 m_Account.OnAccountNameChange -= m_Account_OnAccountNameChange;
                 m_Account = null;
             }
+            // No current row is left, so removing the rows cannot make SelectionChanged select one
+            // whose event is already gone (Mono raises it while the rows are removed).
+            clearSelection();
             EventsBindingSource.DataSource = null;
         }
 
@@ -650,7 +653,7 @@ namespace JaldeTec.Forms
             {
                 CFEvent selected = EventsBindingSource.Current as CFEvent;
                 // The edit copy goes to the add dialog, so confirming it creates a new event.
-                CFEventForEdit eventCopy = selected.GetEventForEdit();
+                CFEvent eventCopy = selected.GetEventForEdit();
 
                 MainFormBase.Instance.EditFormsMgr.CallAddEventDialog(eventCopy);
             }

@@ -139,7 +139,7 @@ namespace JaldeTec.Forms
         // Private methods
         //===========================================================
        private DataGridView getEventTypesGrid(CFDirection i_dir) {
-            if (i_dir == CFDirection.In) return IncomeTypesGrid;
+            if (i_dir == CFDirection.Income) return IncomeTypesGrid;
             return ExpenseTypesGrid;
         }
 
@@ -166,7 +166,7 @@ namespace JaldeTec.Forms
        {
            if (m_Plan == null) return;
 
-           if (i_dir == CFDirection.In)
+           if (i_dir == CFDirection.Income)
            {
                // Current is null when the grid has no rows.
                eventTypeForm.EventType = IncomeTypesBindingSource.Current as CFEventType;
@@ -189,23 +189,23 @@ namespace JaldeTec.Forms
 
        private void AddTypeButton1_Click(object sender, EventArgs e)
        {
-           callAddEventTypeDialog(CFDirection.In);
+           callAddEventTypeDialog(CFDirection.Income);
        }
 
        private void AddTypeButton2_Click(object sender, EventArgs e)
        {
-           callAddEventTypeDialog(CFDirection.Out);
+           callAddEventTypeDialog(CFDirection.Expense);
 
        }
 
        private void IncomeTypesGrid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
        {
-           callEditEventTypeDialog(CFDirection.In);
+           callEditEventTypeDialog(CFDirection.Income);
        }
 
        private void ExpenseTypesGrid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
        {
-           callEditEventTypeDialog(CFDirection.Out);
+           callEditEventTypeDialog(CFDirection.Expense);
        }
 
        private void LockCheckBox_CheckedChanged(object sender, EventArgs e)
@@ -291,13 +291,13 @@ namespace JaldeTec.Forms
        private void IncomeTypesGrid_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
        {
            CFEventType etype = IncomeTypesBindingSource.Current as CFEventType;
-           typesGrid_UserDeletingRow(CFDirection.In, etype, e);
+           typesGrid_UserDeletingRow(CFDirection.Income, etype, e);
        }
 
        private void ExpenseTypesGrid_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
        {
            CFEventType etype = ExpenseTypesBindingSource.Current as CFEventType;
-           typesGrid_UserDeletingRow(CFDirection.Out, etype, e);
+           typesGrid_UserDeletingRow(CFDirection.Expense, etype, e);
        }
 
         private void typesGrid_UserDeletingRow(CFDirection i_dir, CFEventType i_etype, DataGridViewRowCancelEventArgs e)
@@ -430,7 +430,7 @@ namespace JaldeTec.Forms
             {
                 // Any grid other than the tags and income grids is taken as the expense grid.
                 CFDirection dir = (i_grid == IncomeTypesGrid) ? 
-                            CFDirection.In : CFDirection.Out;
+                            CFDirection.Income : CFDirection.Expense;
                 ret = m_CyridorEditor.MoveEventType(dir, i_oldIndex, i_newIndex);
             }
             return ret;

@@ -15,15 +15,15 @@ namespace JaldeTec.Utils
   {
     public void ReadIntoPlan(CashFlowPlan o_plan)
     {
-      SheetParser parser = new SheetParser();
+      CashFlowPlanner.Utils.SheetParser parser = new CashFlowPlanner.Utils.SheetParser();
       var mapping = new Dictionary<string, string>();
-      mapping.Add("Date", SheetParser.GetColumnChar(0));
-      mapping.Add("Action", SheetParser.GetColumnChar(1));
-      mapping.Add("EventType", SheetParser.GetColumnChar(2));
-      mapping.Add("Description", SheetParser.GetColumnChar(3));
-      mapping.Add("Tags", SheetParser.GetColumnChar(4));
-      mapping.Add("Amount", SheetParser.GetColumnChar(6));
-      mapping.Add("Balance", SheetParser.GetColumnChar(7));
+      mapping.Add("Date", CashFlowPlanner.Utils.SheetParser.GetColumnChar(0));
+      mapping.Add("Action", CashFlowPlanner.Utils.SheetParser.GetColumnChar(1));
+      mapping.Add("EventType", CashFlowPlanner.Utils.SheetParser.GetColumnChar(2));
+      mapping.Add("Description", CashFlowPlanner.Utils.SheetParser.GetColumnChar(3));
+      mapping.Add("Tags", CashFlowPlanner.Utils.SheetParser.GetColumnChar(4));
+      mapping.Add("Amount", CashFlowPlanner.Utils.SheetParser.GetColumnChar(6));
+      mapping.Add("Balance", CashFlowPlanner.Utils.SheetParser.GetColumnChar(7));
       int iFirstDataRow = 1;
       // Row range passed to the parser as the last data row; actual rows stop at RowsCount.
       int iLastDataRow = 65000;

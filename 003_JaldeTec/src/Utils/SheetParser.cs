@@ -168,21 +168,21 @@ namespace JaldeTec.Utils
             evt.AmountDouble = amount;
             if (action == "Income" || action == "Debit" || action == CultResources.STR_Income) 
             {
-                evt.Direction = CFDirection.Deposit;
+                evt.Direction = CFDirection.Income;
             }
             else if (action == "Expense" || action == "Credit" || action == CultResources.STR_Expense)
             {
-                evt.Direction = CFDirection.Withdraw;
+                evt.Direction = CFDirection.Expense;
             }
             else
             {
                 if (amount > 0)
                 {
-                    evt.Direction = CFDirection.Deposit;
+                    evt.Direction = CFDirection.Income;
                 }
                 else
                 {
-                    evt.Direction = CFDirection.Withdraw;
+                    evt.Direction = CFDirection.Expense;
                 }
             }
 
