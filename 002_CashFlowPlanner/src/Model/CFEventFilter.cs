@@ -320,10 +320,13 @@ namespace CashFlowPlanner.Model {
 		///   creating or reading the plan).  A filter with no type selection
 		///   yet selects all types. </summary>
 		internal void BindToPlan(CFEventTypeList i_typeList, TagSet i_allTags) {
-			if (m_EventTypeList != null)
+			if (m_EventTypeList != null) {
 				m_EventTypeList.OnDeleteEventType -= eventTypeList_OnDeleteEventType;
+				m_EventTypeList.OnAddEventType -= eventTypeList_OnAddEventType;
+			}
 			m_EventTypeList = i_typeList;
 			m_EventTypeList.OnDeleteEventType += eventTypeList_OnDeleteEventType;
+			m_EventTypeList.OnAddEventType += eventTypeList_OnAddEventType;
 
 			if (m_SelIncomeTypes == null || m_SelExpenseTypes == null) {
 				m_Suspended = true;
@@ -426,6 +429,13 @@ namespace CashFlowPlanner.Model {
 		private void copyTags(TagFilter other) {
 			if (other != null && other != m_Tags)
 				m_Tags.CopyFrom(other);
+		}
+
+		/// <summary> A side that had all its types selected selects the new
+		///   one too, as the filter's type tree shows it. </summary>
+		private void eventTypeList_OnAddEventType(CFDirection i_dir, CFEventType i_etype) {
+			if (SelEventTypes(i_dir).Count >= m_EventTypeList.EventTypes(i_dir).Count - 1)
+				AddEventType(i_dir, i_etype);
 		}
 
 		private void eventTypeList_OnDeleteEventType(CFDirection i_dir, CFEventType i_etype) {

@@ -481,7 +481,6 @@ namespace JaldeTec.Forms
             // with OK. The Cancel button needs no handler, because its DialogResult is applied to
             // the form that contains it.
             m_ParentForm.DialogResult = DialogResult.OK;
-			m_ParentForm.Close();
         }
 
     #endregion // GUI events

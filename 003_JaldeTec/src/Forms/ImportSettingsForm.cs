@@ -53,6 +53,7 @@ namespace JaldeTec.Forms
         private DataGridViewComboBoxColumn Description;
         private DataGridViewComboBoxColumn Tags;
         private DataGridViewComboBoxColumn Amount;
+        private DataGridViewComboBoxColumn Balance;
         private ComboBox DateFormatBox;
         private Label label5;
         private Label label4;
@@ -423,7 +424,7 @@ namespace JaldeTec.Forms
                 // Cleared first so the red cells and the count reflect only this run.
                 clearPreviewErrors();
                 importCount = m_sheetParser.ImportSheet(m_sheetReader, m_EventPropToColumnMap, 
-                    StartRowIndex, EndRowIndex, selectedDateFormat, selectedNumberFormat, m_thePlanImportTo, m_thePlanImportTo.ActiveAccount);
+                    StartRowIndex, EndRowIndex + 1, selectedDateFormat, selectedNumberFormat, m_thePlanImportTo, m_thePlanImportTo.ActiveAccount);
                 // Stays disabled until a mapping changes, so a second click cannot import the same
                 // rows again.
                 ImportButton.Enabled = false;
@@ -508,6 +509,7 @@ namespace JaldeTec.Forms
             this.Description = new DataGridViewComboBoxColumn();
             this.Tags = new DataGridViewComboBoxColumn();
             this.Amount = new DataGridViewComboBoxColumn();
+            this.Balance = new DataGridViewComboBoxColumn();
             this.StartRowBox = new NumericUpDown();
             this.label2 = new Label();
             this.WorksheetComboBox = new ComboBox();
@@ -632,7 +634,8 @@ namespace JaldeTec.Forms
                 this.EventType,
                 this.Description,
                 this.Tags,
-                this.Amount});
+                this.Amount,
+                this.Balance});
             cellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
             cellStyle.BackColor = SystemColors.Window;
             cellStyle.Font = new Font("Microsoft Sans Serif", 9.75F);
@@ -703,6 +706,14 @@ namespace JaldeTec.Forms
             this.Amount.Name = "Amount";
             this.Amount.Resizable = DataGridViewTriState.True;
             this.Amount.SortMode = DataGridViewColumnSortMode.Automatic;
+            // 
+            // Balance
+            // 
+            this.Balance.DataPropertyName = "BalanceDisplayString";
+            resources.ApplyResources(this.Balance, "Balance");
+            this.Balance.Name = "Balance";
+            this.Balance.Resizable = DataGridViewTriState.True;
+            this.Balance.SortMode = DataGridViewColumnSortMode.Automatic;
             // 
             // StartRowBox
             // 

@@ -33,6 +33,8 @@ namespace JaldeTec.Forms
             {
                 CheckBox box = new CheckBox();
                 box.AutoSize = true;
+                // Narrow rows, so the whole month fits the days panel in four or five rows.
+                box.Margin = new Padding(3, 0, 3, 0);
                 box.Name = "DayBox" + day;
                 box.Tag = day;
                 box.Text = day.ToString();

@@ -386,6 +386,7 @@ namespace JaldeTec.Forms {
       //
       // printDialog1
       //
+      printDialog1.Document = printDocument1;
       printDialog1.UseEXDialog = true;
       //
       // label1

@@ -273,7 +273,7 @@ namespace JaldeTec.Properties {
         /// The activation service: the local stand-in server.
         /// </summary>
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8765/activate")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8765/activate?key={0}&guid={1}&user={2}")]
         public string ActivationApiUrl {
             get {
                 return ((string)(this["ActivationApiUrl"]));
@@ -363,7 +363,7 @@ namespace JaldeTec.Properties {
         /// The run-log service: the local stand-in server.
         /// </summary>
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8765/log/run")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8765/log/run/")]
         public string LogRunApiUrl {
             get {
                 return ((string)(this["LogRunApiUrl"]));
@@ -374,7 +374,7 @@ namespace JaldeTec.Properties {
         /// The save-log service: the local stand-in server.
         /// </summary>
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8765/log/save")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8765/log/save/")]
         public string LogSaveApiUrl {
             get {
                 return ((string)(this["LogSaveApiUrl"]));

@@ -115,8 +115,9 @@ public class CSVReader : CashFlowPlanner.Utils.ISheetReader
     }
 
     /// <summary>
-    /// A doubled quote yields one literal quote; a lone quote only toggles quoted mode, so
-    /// delimiters inside quotes stay part of the cell. Example: a,"b,c",d gives a / b,c / d.
+    /// A doubled quote inside quotes yields one literal quote (so "" alone is an empty cell); a lone
+    /// quote only toggles quoted mode, so delimiters inside quotes stay part of the cell. Example:
+    /// a,"b,c",d gives a / b,c / d.
     /// </summary>
     private string parseNextCell(string aLine, char delimiter, ref int pos)
     {
@@ -127,7 +128,7 @@ public class CSVReader : CashFlowPlanner.Utils.ISheetReader
         char ch = aLine[pos];
         if (ch == '"')
         {
-          if (pos + 1 < aLine.Length && aLine[pos + 1] == '"')
+          if (insideQuotes && pos + 1 < aLine.Length && aLine[pos + 1] == '"')
           { // double quotes ("") - means one quote (")
             pos++;
             sb.Append('"');
