@@ -318,6 +318,7 @@ namespace CashAndTheCity.Forms {
             this.BalanceTextBox.CausesValidation = false;
             this.BalanceTextBox.HideSelection = false;
             resources.ApplyResources(this.BalanceTextBox, "BalanceTextBox");
+            this.BalanceTextBox.TextBox.MinimumSize = new System.Drawing.Size(this.BalanceTextBox.Width, 0); // Mono sizes the box to its text, then never widens it
             this.BalanceTextBox.Name = "BalanceTextBox";
             this.BalanceTextBox.ReadOnly = true;
             this.BalanceTextBox.DoubleClick += new System.EventHandler(this.AdjustBalanceButton_Click);

@@ -14,19 +14,14 @@ namespace CashFlowPlanner.Model {
 		public CFBalanceAdjuster() {
 		}
 
-		/// <summary> The balance this event sets. </summary>
-		public override double BalanceDouble {
-			get {
-				return m_Balance;
-			}
-			set {
-				if (m_Balance == value)
-					return;
-				m_Balance = value;
-				// A new target balance changes this event's amount and every later balance.
-				onAmountChanged();
-				notifyBalanceChanged();
-			}
+		/// <summary> The balance this event sets (BalanceDouble). </summary>
+		protected override void setBalance(double i_balance) {
+			if (m_Balance == i_balance)
+				return;
+			m_Balance = i_balance;
+			// A new target balance changes this event's amount and every later balance.
+			onAmountChanged();
+			notifyBalanceChanged();
 		}
 
 		/// <summary> Keeps the balance and derives the amount from the balance
@@ -49,7 +44,7 @@ namespace CashFlowPlanner.Model {
 
 		/// <summary> Shown in the income/expense column and written on export,
 		///   so an import recognises the row as an adjustment. </summary>
-		public override String DirectionName {
+		protected override String directionName {
 			get {
 				return Res.Str(CultResources.STR_Adjustment);
 			}

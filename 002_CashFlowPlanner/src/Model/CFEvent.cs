@@ -38,14 +38,19 @@ namespace CashFlowPlanner.Model {
 
 		//--- Balance
 
-		/// <summary> The balance after this event. </summary>
-		public virtual double BalanceDouble {
+		/// <summary> The balance after this event.  Not virtual (see
+		///   CFEventData.DirectionName); a subclass overrides setBalance. </summary>
+		public double BalanceDouble {
 			get {
 				return m_Balance;
 			}
 			set {
-				m_Balance = value;
+				setBalance(value);
 			}
+		}
+
+		protected virtual void setBalance(double i_balance) {
+			m_Balance = i_balance;
 		}
 
 		/// <summary> BalanceDouble rounded to a whole number. </summary>

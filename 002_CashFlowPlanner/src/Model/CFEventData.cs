@@ -212,7 +212,16 @@ namespace CashFlowPlanner.Model {
 			}
 		}
 
-		public virtual String DirectionName {
+		/// <summary> Not virtual: a grid binds the properties of one event
+		///   class to rows of its subclasses too, so a subclass changes
+		///   the text through directionName. </summary>
+		public String DirectionName {
+			get {
+				return directionName;
+			}
+		}
+
+		protected virtual String directionName {
 			get {
 				return DirectionUtil.AsString(m_Direction);
 			}

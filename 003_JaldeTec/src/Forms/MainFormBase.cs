@@ -581,6 +581,7 @@ namespace JaldeTec.Forms
             using (OpenFileDialog dialog = new OpenFileDialog())
             {
                 dialog.Filter = filter;
+                dialog.InitialDirectory = planDirectory;
                 if (dialog.ShowDialog(ownerForm) != DialogResult.OK)
                     return;
                 fileName = dialog.FileName;

@@ -108,7 +108,7 @@ namespace JaldeTec.Forms {
           // Overwritten on each pass, so the header row uses the height measured for the last
           // column.
           iHeaderHeight = (int) e.Graphics.MeasureString( GridCol.HeaderText,
-              GridCol.InheritedStyle.Font, iTmpWidth ).Height + 11;
+              GridCol.HeaderCell.InheritedStyle.Font, iTmpWidth ).Height + 11;
 
           // Save left coordinate and width of columns
           arrColumnLefts.Add( left );
@@ -189,7 +189,7 @@ namespace JaldeTec.Forms {
             new Rectangle( arrColumnLefts[iHeaderColumn], iTopMargin,
             arrColumnWidths[iHeaderColumn], iHeaderHeight ) );
 
-        e.Graphics.DrawString( GridCol.HeaderText, GridCol.InheritedStyle.Font,
+        e.Graphics.DrawString( GridCol.HeaderText, GridCol.HeaderCell.InheritedStyle.Font,
             fontBrush, new RectangleF( arrColumnLefts[iHeaderColumn], iTopMargin,
             arrColumnWidths[iHeaderColumn], iHeaderHeight ), strFormat );
         iHeaderColumn++;

@@ -988,6 +988,10 @@ namespace JaldeTec.Forms
             this.MenuItemEventDelete.Name = "MenuItemEventDelete";
             this.MenuItemEventDelete.Click += new EventHandler(this.MenuItemEventDelete_Click);
             // 
+            // EventsBindingSource
+            // 
+            this.EventsBindingSource.DataSource = typeof(CFEvent);
+            // 
             // panel1
             // 
             resources.ApplyResources(this.panel1, "panel1");
