@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Windows.Forms;
 
+using CashFlowPlanner;
 using CashFlowPlanner.App;
 
 namespace CashAndTheCity.Forms
@@ -62,7 +63,7 @@ namespace CashAndTheCity.Forms
             catch (Exception ex)
             {
                 Cursor.Current = Cursors.Default;
-                MessageBox.Show(this, "The activation failed: the activation server could not be reached.\n" + ex.GetBaseException().Message,
+                MessageBox.Show(this, CultResources.STR_ActivationFailed + "\n" + ex.GetBaseException().Message,
                                 this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -77,7 +78,7 @@ namespace CashAndTheCity.Forms
             }
             else
             {
-                MessageBox.Show(this, "The activation was refused. Check the user name and the activation key.",
+                MessageBox.Show(this, CultResources.STR_ActivationRefused,
                                 this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
@@ -91,7 +92,7 @@ namespace CashAndTheCity.Forms
             }
             catch (Exception ex)
             {
-                MessageBox.Show(this, "The page could not be opened in a browser:\n" + url + "\n" + ex.Message,
+                MessageBox.Show(this, string.Format(CultResources.STR_CannotOpenPage, url) + "\n" + ex.Message,
                                 this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }

@@ -842,5 +842,140 @@ namespace CashFlowPlanner {
                 return ResourceManager.GetString("STR_WorksheetRecurrent", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to New plan.
+        /// </summary>
+        public static string STR_NewPlanName {
+            get {
+                return ResourceManager.GetString("STR_NewPlanName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Plans.
+        /// </summary>
+        public static string STR_PlanFiles {
+            get {
+                return ResourceManager.GetString("STR_PlanFiles", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to All files.
+        /// </summary>
+        public static string STR_AllFiles {
+            get {
+                return ResourceManager.GetString("STR_AllFiles", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The plan &quot;{0}&quot; has been changed. Save the changes?.
+        /// </summary>
+        public static string STR_SaveChangesQn {
+            get {
+                return ResourceManager.GetString("STR_SaveChangesQn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The file &quot;{0}&quot; has been changed outside the program..
+        /// </summary>
+        public static string STR_ChangedExternallyQn {
+            get {
+                return ResourceManager.GetString("STR_ChangedExternallyQn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Wrong password..
+        /// </summary>
+        public static string STR_WrongPassword {
+            get {
+                return ResourceManager.GetString("STR_WrongPassword", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The file &quot;{0}&quot; could not be opened:.
+        /// </summary>
+        public static string STR_CannotOpen {
+            get {
+                return ResourceManager.GetString("STR_CannotOpen", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The file &quot;{0}&quot; could not be saved:.
+        /// </summary>
+        public static string STR_CannotSave {
+            get {
+                return ResourceManager.GetString("STR_CannotSave", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The file could not be renamed:.
+        /// </summary>
+        public static string STR_CannotRename {
+            get {
+                return ResourceManager.GetString("STR_CannotRename", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The file &quot;{0}&quot; could not be imported:.
+        /// </summary>
+        public static string STR_CannotImport {
+            get {
+                return ResourceManager.GetString("STR_CannotImport", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The file &quot;{0}&quot; could not be written:.
+        /// </summary>
+        public static string STR_CannotExport {
+            get {
+                return ResourceManager.GetString("STR_CannotExport", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Printing is not available:.
+        /// </summary>
+        public static string STR_CannotPrint {
+            get {
+                return ResourceManager.GetString("STR_CannotPrint", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The page could not be opened in a browser:.
+        /// </summary>
+        public static string STR_CannotOpenPage {
+            get {
+                return ResourceManager.GetString("STR_CannotOpenPage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The activation failed: the activation server could not be reached..
+        /// </summary>
+        public static string STR_ActivationFailed {
+            get {
+                return ResourceManager.GetString("STR_ActivationFailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The activation was refused. Check the user name and the activation key..
+        /// </summary>
+        public static string STR_ActivationRefused {
+            get {
+                return ResourceManager.GetString("STR_ActivationRefused", resourceCulture);
+            }
+        }
     }
 }

@@ -22,20 +22,6 @@ namespace JaldeTec.Forms
     /// </summary>
     public class MainFormBase : IPlanHolder
     {
-        // Texts that CultResources does not hold yet.
-        private const string TXT_NewPlanName = "New plan";
-        private const string TXT_PlanFiles = "Plans";
-        private const string TXT_AllFiles = "All files";
-        private const string TXT_SaveChangesQn = "The plan \"{0}\" has been changed. Save the changes?";
-        private const string TXT_ChangedExternallyQn = "The file \"{0}\" has been changed outside the program.\nReload it? Changes not saved here will be lost.";
-        private const string TXT_WrongPassword = "Wrong password.";
-        private const string TXT_CannotOpen = "The file \"{0}\" could not be opened:\n{1}";
-        private const string TXT_CannotSave = "The file \"{0}\" could not be saved:\n{1}";
-        private const string TXT_CannotRename = "The file could not be renamed:\n{0}";
-        private const string TXT_CannotImport = "The file \"{0}\" could not be imported:\n{1}";
-        private const string TXT_CannotExport = "The file \"{0}\" could not be written:\n{1}";
-        private const string TXT_CannotPrint = "Printing is not available:\n{0}";
-        private const string TXT_CannotOpenPage = "The page could not be opened in a browser:\n{0}";
 
         private static MainFormBase s_Instance;
 
@@ -302,7 +288,7 @@ namespace JaldeTec.Forms
             try
             {
                 m_Plan.RefreshLastOpenOrSaveTime();
-                if (MessageBox.Show(ownerForm, string.Format(TXT_ChangedExternallyQn, m_Plan.FileName), m_Title,
+                if (MessageBox.Show(ownerForm, string.Format(CultResources.STR_ChangedExternallyQn, m_Plan.FileName), m_Title,
                                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     openPlan(m_Plan.FileName);
@@ -323,7 +309,7 @@ namespace JaldeTec.Forms
         {
             if (m_Plan == null || !m_Plan.Modified)
                 return false;
-            DialogResult answer = MessageBox.Show(ownerForm, string.Format(TXT_SaveChangesQn, planName), m_Title,
+            DialogResult answer = MessageBox.Show(ownerForm, string.Format(CultResources.STR_SaveChangesQn, planName), m_Title,
                                                   MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
             if (answer == DialogResult.Cancel)
                 return true;
@@ -404,7 +390,7 @@ namespace JaldeTec.Forms
             catch (Exception ex)
             {
                 Cursor.Current = Cursors.Default;
-                MessageBox.Show(ownerForm, string.Format(TXT_CannotOpen, fileName, ex.Message), CultResources.STR_Error,
+                MessageBox.Show(ownerForm, string.Format(CultResources.STR_CannotOpen, fileName, ex.Message), CultResources.STR_Error,
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -435,7 +421,7 @@ namespace JaldeTec.Forms
                 lockForm.Password = "";
                 if (isRight)
                     return true;
-                MessageBox.Show(ownerForm, TXT_WrongPassword, CultResources.STR_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ownerForm, CultResources.STR_WrongPassword, CultResources.STR_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -473,7 +459,7 @@ namespace JaldeTec.Forms
             catch (Exception ex)
             {
                 Cursor.Current = Cursors.Default;
-                MessageBox.Show(ownerForm, string.Format(TXT_CannotSave, fileName, ex.Message), CultResources.STR_Error,
+                MessageBox.Show(ownerForm, string.Format(CultResources.STR_CannotSave, fileName, ex.Message), CultResources.STR_Error,
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -518,7 +504,7 @@ namespace JaldeTec.Forms
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ownerForm, string.Format(TXT_CannotRename, ex.Message), CultResources.STR_Error,
+                MessageBox.Show(ownerForm, string.Format(CultResources.STR_CannotRename, ex.Message), CultResources.STR_Error,
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -531,14 +517,14 @@ namespace JaldeTec.Forms
         /// </summary>
         private string planName
         {
-            get { return m_Plan.IsNew ? TXT_NewPlanName : m_Plan.NameNoExt; }
+            get { return m_Plan.IsNew ? CultResources.STR_NewPlanName : m_Plan.NameNoExt; }
         }
 
         private string planFileFilter
         {
             get
             {
-                return string.Format("{0} (*{1})|*{1}|{2} (*.*)|*.*", TXT_PlanFiles, SaverReader.AppDocExtension, TXT_AllFiles);
+                return string.Format("{0} (*{1})|*{1}|{2} (*.*)|*.*", CultResources.STR_PlanFiles, SaverReader.AppDocExtension, CultResources.STR_AllFiles);
             }
         }
 
@@ -561,12 +547,12 @@ namespace JaldeTec.Forms
 
         public void ImportFromExcel()
         {
-            importFrom(new ExcelReader(), "Excel (*.xlsx)|*.xlsx|" + TXT_AllFiles + " (*.*)|*.*");
+            importFrom(new ExcelReader(), "Excel (*.xlsx)|*.xlsx|" + CultResources.STR_AllFiles + " (*.*)|*.*");
         }
 
         public void ImportFromCSV()
         {
-            importFrom(new CSVReader(), "CSV (*.csv;*.txt)|*.csv;*.txt|" + TXT_AllFiles + " (*.*)|*.*");
+            importFrom(new CSVReader(), "CSV (*.csv;*.txt)|*.csv;*.txt|" + CultResources.STR_AllFiles + " (*.*)|*.*");
         }
 
         /// <summary>
@@ -595,7 +581,7 @@ namespace JaldeTec.Forms
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ownerForm, string.Format(TXT_CannotImport, fileName, ex.Message), CultResources.STR_Error,
+                MessageBox.Show(ownerForm, string.Format(CultResources.STR_CannotImport, fileName, ex.Message), CultResources.STR_Error,
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
@@ -638,7 +624,7 @@ namespace JaldeTec.Forms
                 return null;
             using (SaveFileDialog dialog = new SaveFileDialog())
             {
-                dialog.Filter = filter + "|" + TXT_AllFiles + " (*.*)|*.*";
+                dialog.Filter = filter + "|" + CultResources.STR_AllFiles + " (*.*)|*.*";
                 dialog.DefaultExt = extension;
                 dialog.AddExtension = true;
                 dialog.OverwritePrompt = true;
@@ -658,7 +644,7 @@ namespace JaldeTec.Forms
             catch (Exception ex)
             {
                 Cursor.Current = Cursors.Default;
-                MessageBox.Show(ownerForm, string.Format(TXT_CannotExport, fileName, ex.Message), CultResources.STR_Error,
+                MessageBox.Show(ownerForm, string.Format(CultResources.STR_CannotExport, fileName, ex.Message), CultResources.STR_Error,
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             Cursor.Current = Cursors.Default;
@@ -678,7 +664,7 @@ namespace JaldeTec.Forms
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ownerForm, string.Format(TXT_CannotPrint, ex.Message), CultResources.STR_Error,
+                MessageBox.Show(ownerForm, string.Format(CultResources.STR_CannotPrint, ex.Message), CultResources.STR_Error,
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -727,7 +713,7 @@ namespace JaldeTec.Forms
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ownerForm, string.Format(TXT_CannotOpenPage, url) + "\n" + ex.Message, m_Title,
+                MessageBox.Show(ownerForm, string.Format(CultResources.STR_CannotOpenPage, url) + "\n" + ex.Message, m_Title,
                                 MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
