@@ -1,117 +1,20 @@
-using System;
-using System.Collections.Generic;
-using System.Globalization;
-using System.Windows.Forms;
-
-using CashFlowPlanner.Model;
 using CashFlowPlanner.Utils;
 
 namespace JaldeTec.Forms
 {
     /// <summary>
-    /// The week days on which a weekly recurrence falls, one check box per day. Only BaseControl
-    /// is shown, inside the recurrent dialog; the days are stored in the recurrence's Numbers as
-    /// DayOfWeek values (Sunday = 0).
+    /// The week days on which a weekly recurrence falls, stored as DayOfWeek values (Sunday = 0).
     /// </summary>
-    public partial class WeekDaysForm : Form
+    public class WeekDaysForm : DaysForm
     {
-        /// <summary>
-        /// Raised when the user checks or unchecks a day; not raised while Event2Form fills the
-        /// boxes.
-        /// </summary>
-        public event EventHandler FormDataChanged;
-
-        /// <summary>
-        /// The box of each day, keyed by its DayOfWeek number.
-        /// </summary>
-        private Dictionary<int, CheckBox> m_DayBoxes = new Dictionary<int, CheckBox>();
-        private bool m_isFilling;
-
         public WeekDaysForm()
         {
-            InitializeComponent();
-
             // The boxes follow the culture's week, e.g. Monday first in most of Europe.
-            int firstDay = (int)CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
+            int firstDay = (int)System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
             for (int i = 0; i < 7; ++i)
             {
                 int day = (firstDay + i) % 7;
-                CheckBox box = new CheckBox();
-                box.AutoSize = true;
-                box.Name = "DayBox" + day;
-                box.Tag = day;
-                box.Text = DateUtil.AbbreviatedDayName(day);
-                box.UseVisualStyleBackColor = true;
-                box.CheckedChanged += new EventHandler(DayBox_CheckedChanged);
-                m_DayBoxes.Add(day, box);
-                this.panel1.Controls.Add(box);
-            }
-        }
-
-        /// <summary>
-        /// The control holding the boxes, to be put into the host panel.
-        /// </summary>
-        public Control BaseControl
-        {
-            get { return this.panel1; }
-        }
-
-        /// <summary>
-        /// Checks the days of the recurrence. Its Numbers fall back to the first date's day when
-        /// none are stored.
-        /// </summary>
-        public void Event2Form(CFRecurrent i_event)
-        {
-            m_isFilling = true;
-            try
-            {
-                foreach (CheckBox box in m_DayBoxes.Values)
-                {
-                    box.Checked = false;
-                }
-                if (i_event != null)
-                {
-                    foreach (int day in i_event.Numbers)
-                    {
-                        CheckBox box;
-                        if (m_DayBoxes.TryGetValue(day, out box))
-                        {
-                            box.Checked = true;
-                        }
-                    }
-                }
-            }
-            finally
-            {
-                m_isFilling = false;
-            }
-        }
-
-        /// <summary>
-        /// Stores the checked days as the recurrence's numbers. With no day checked none are
-        /// stored, and the recurrence then falls on the day of its first date.
-        /// </summary>
-        public void Form2Event(CFRecurrent o_event)
-        {
-            o_event.ClearNumbers();
-            foreach (KeyValuePair<int, CheckBox> item in m_DayBoxes)
-            {
-                if (item.Value.Checked)
-                {
-                    o_event.AddNumber(item.Key);
-                }
-            }
-        }
-
-        private void DayBox_CheckedChanged(object sender, EventArgs e)
-        {
-            if (m_isFilling)
-            {
-                return;
-            }
-            if (FormDataChanged != null)
-            {
-                FormDataChanged(sender, e);
+                addDayBox(day, DateUtil.AbbreviatedDayName(day));
             }
         }
     }

@@ -1,6 +1,6 @@
 namespace JaldeTec.Forms
 {
-    partial class MonthDaysForm
+    partial class DaysForm
     {
         /// <summary>
         /// Required designer variable.
@@ -37,19 +37,19 @@ namespace JaldeTec.Forms
             this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panel1.Location = new System.Drawing.Point(0, 0);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(330, 120);
+            this.panel1.Size = new System.Drawing.Size(330, 30);
             this.panel1.TabIndex = 0;
             // 
-            // MonthDaysForm
+            // DaysForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(330, 120);
+            this.ClientSize = new System.Drawing.Size(330, 30);
             this.Controls.Add(this.panel1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-            this.Name = "MonthDaysForm";
+            this.Name = "DaysForm";
             this.ShowInTaskbar = false;
-            this.Text = "MonthDaysForm";
+            this.Text = "DaysForm";
             this.ResumeLayout(false);
 
         }
