@@ -221,6 +221,7 @@ namespace Tests
             add(m0.AddMonths(1).AddDays(3), 100, Exp);
             add(m0.AddMonths(1).AddDays(4), 400, Exp, 1);
             add(m0.AddMonths(3), 999, Exp); // after the period
+            ed.AddBalanceAdjuster(new CFBalanceAdjuster { Date = m0.AddMonths(1).AddDays(10), BalanceDouble = 1000 }); // no type, no change
             Plan.StatsSettings.From = m0;
             Plan.StatsSettings.To = m0.AddMonths(3).AddDays(-1);
 
@@ -230,6 +231,7 @@ namespace Tests
             Assert.Equal(500, stats.StartBalanceDouble);
             Assert.Equal(1000, stats.EndBalanceDouble);
             Assert.Equal(1200, stats.IncomeStats.Sum);
+            Assert.Equal(new[] { Type(Inc).Name, Acc.SpecialTypes.GetUnknownType(Inc).Name }, stats.IncomeStats.TheList.Select(s => s.EventName));
             Assert.Equal(500, stats.MarginDouble);
             var exp = stats.ExpenseStats.TheList;
             Assert.Equal(new[] { Type(Exp, 1).Name, Type(Exp).Name }, exp.Select(s => s.EventName));
@@ -243,6 +245,11 @@ namespace Tests
             Assert.Equal(new double[] { 1200, 0, 0 }, months.Select(m => m.IncomeSum));
             Assert.Equal(new double[] { 200, 500, 0 }, months.Select(m => m.ExpenseSum));
             Assert.Equal(new double[] { 1500, 1000, 1000 }, months.Select(m => m.EndBalance));
+
+            Plan.StatsSettings.From = m0.AddDays(-4); // a first month without events opens with the start balance
+            Plan.StatsSettings.To = m0.AddMonths(2).AddDays(1); // and a mid-month From still reaches the last month
+            stats.Recalc(Acc, Plan.StatsSettings);
+            Assert.Equal(new double[] { 500, 1500, 1000, 1000 }, stats.MonthsStats.TheList.Select(m => m.EndBalance));
         }
 
         [Fact]

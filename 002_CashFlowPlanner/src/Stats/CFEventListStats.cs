@@ -43,6 +43,9 @@ namespace CashFlowPlanner.Stats
 		public virtual void AddEvent(CFEvent i_event)
 		{
 			string typeName = i_event.EventTypeName ?? "";
+			// An event without type, e.g. a balance adjustment, counts as unknown income or expense.
+			if (typeName == "" && i_event.Account != null)
+				typeName = i_event.Account.SpecialTypes.GetUnknownType(i_event.Direction).Name;
 			CFEventTypeStats typeStats;
 			if (!m_TypeStatsDic.TryGetValue(typeName, out typeStats))
 			{

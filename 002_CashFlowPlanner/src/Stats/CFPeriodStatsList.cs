@@ -60,7 +60,7 @@ namespace CashFlowPlanner.Stats
                 period.SetFromDate(date);
                 addPeriod(period);
 
-                date = period.IncrementDateOnAPeriod(date);
+                date = period.IncrementDateOnAPeriod(period.FirstDate);
             }
         }
 

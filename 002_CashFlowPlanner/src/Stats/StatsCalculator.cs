@@ -47,10 +47,12 @@ namespace CashFlowPlanner.Stats
 
 			m_StartBalance = 0.0;
 			m_EndBalance = 0.0;
+			CFEvent lastBefore = null;
 			foreach (CFEvent anEvent in i_account.Events)
 			{
 				if (hasFrom && anEvent.Date.Date < from)
 				{
+					lastBefore = anEvent;
 					m_StartBalance = anEvent.BalanceDouble;
 					m_EndBalance = m_StartBalance;
 					continue;
@@ -69,6 +71,14 @@ namespace CashFlowPlanner.Stats
 				}
 			}
 
+			// The first period opens with the start balance, so periods before the first event
+			// show it instead of 0 (Complete carries it on).
+			foreach (IStats stats in m_StatsList)
+			{
+				CFPeriodStatsListBase periods = stats as CFPeriodStatsListBase;
+				if (lastBefore != null && periods != null && !periods.IsEmpty)
+					((CFPeriodStatsBase)periods.GetPeriodStatsForDate(from)).PushBalance(m_StartBalance, lastBefore.Date);
+			}
 			foreach (IStats stats in m_StatsList)
 				stats.Complete();
 		}
