@@ -222,7 +222,10 @@ namespace CashFlowPlanner.Model {
 
 		/// <summary> Selects a type. </summary>
 		public void AddEventType(CFDirection i_dir, CFEventType i_etype) {
-			if (i_etype == null)
+			CFEventType selected;
+			// A type already selected leaves the selection as it is, so the type tree can check
+			// its nodes while it goes through the selection.
+			if (i_etype == null || SelEventTypes(i_dir).TryGetValue(i_etype.Name, out selected) && selected == i_etype)
 				return;
 			SelEventTypes(i_dir)[i_etype.Name] = i_etype;
 			raiseChange(Change.Expand);

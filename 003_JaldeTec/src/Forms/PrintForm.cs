@@ -51,6 +51,7 @@ namespace JaldeTec.Forms {
     public void ShowGridPreview( DataGridView gridView, string docName ) {
       m_GridViewToPrint = gridView;
       printDocument1.DocumentName = docName;
+      printPreviewControl1.InvalidatePreview();
       showPrinterName();
       ShowDialog();
     }
@@ -236,6 +237,8 @@ namespace JaldeTec.Forms {
       bool bError = false;
       Cursor = Cursors.WaitCursor;
       try {
+        // The preview leaves its own controller on the document, which prints nothing.
+        printDocument1.PrintController = new System.Drawing.Printing.StandardPrintController();
         printDocument1.Print();
       } catch( Exception ex ) {
         Cursor = DefaultCursor;
