@@ -335,7 +335,10 @@ namespace SpreadsheetLight
         SLStyle rowStyle;
         sheet.RowStyles.TryGetValue(kv.Key.RowIndex, out rowStyle);
         SLStyle style = SLStyle.Merge(rowStyle, kv.Value.Style);
-        double chars = SLTextWidth.ShownCharacters(kv.Value, style);
+        // A plain estimate of the characters shown: the text, the number, or a short date.
+        double chars = kv.Value.Kind == SLCellKind.Number
+          ? (kv.Value.IsDate ? 10 : kv.Value.NumberValue.ToString("N2").Length)
+          : kv.Value.TextValue.Length;
         if (style != null && style.Bold == true)
           chars *= 1.1;
         maxChars = Math.Max(maxChars, chars);
