@@ -326,7 +326,9 @@ namespace JaldeTec.Forms
 
         /// <summary>
         /// Passes the date range of the rows on screen to the chart.
-        /// FirstDisplayedScrollingRowIndex may be -1, and top plus displayed count points one past
+        /// The top row is read by a hit test under the column headers, because Mono keeps
+        /// FirstDisplayedScrollingRowIndex as code last set it, not as the user scrolled. It may
+        /// be -1, and top plus displayed count points one past
         /// the last visible row, so both are clamped. For example, top 40 with 25 rows shown gives
         /// 65, which becomes 49 when there are 50 rows.
         /// </summary>
@@ -337,7 +339,7 @@ namespace JaldeTec.Forms
                 return;
             }
 
-            int topRow = EventsGrid.FirstDisplayedScrollingRowIndex;
+            int topRow = EventsGrid.HitTest(1, EventsGrid.ColumnHeadersHeight + 1).RowIndex;
             int bottomRow = topRow + EventsGrid.DisplayedRowCount(false);
 
             if (topRow < 0) topRow = 0;
@@ -553,8 +555,11 @@ namespace JaldeTec.Forms
             double sum = 0;
             foreach (DataGridViewRow row in EventsGrid.SelectedRows)
             {
-                CFEvent eventRow = (CFEvent)row.DataBoundItem;
-                sum += eventRow.AmountDouble;
+                // Mono raises SelectionChanged while a removed event's row is still in the grid;
+                // that row has no item any more.
+                CFEvent eventRow = row.DataBoundItem as CFEvent;
+                if (eventRow != null)
+                    sum += eventRow.AmountDouble;
             }
 
             m_FilterForm.UpdateSelectedSum(sum);
@@ -625,7 +630,7 @@ namespace JaldeTec.Forms
                 CFEvent selected = EventsBindingSource.Current as CFEvent;
                 int newEventPos = m_CyridorEditor.MoveEventBackward(selected);
                 // The position returned by the editor is used directly as a grid row index.
-                EventsGrid.Rows[newEventPos].Selected = true;
+                exclusiveSelectRow(newEventPos);
             }
         }
 
@@ -635,7 +640,7 @@ namespace JaldeTec.Forms
             {
                 CFEvent selected = EventsBindingSource.Current as CFEvent;
                 int newEventPos = m_CyridorEditor.MoveEventForward(selected);
-                EventsGrid.Rows[newEventPos].Selected = true;
+                exclusiveSelectRow(newEventPos);
             }
         }
 
@@ -661,11 +666,9 @@ namespace JaldeTec.Forms
 
         private void EventsGrid_Scroll(object sender, ScrollEventArgs e)
         {
-            // Only vertical scrolling changes which dates are visible.
-            if (e.ScrollOrientation == ScrollOrientation.VerticalScroll)
-            {
-                updateVisibleGridFrame();
-            }
+            // Only vertical scrolling changes which dates are visible, but Mono's grid reports its
+            // vertical scrolls as horizontal, so every scroll updates the frame.
+            updateVisibleGridFrame();
         }
 
         private void EventsGrid_SizeChanged(object sender, EventArgs e)

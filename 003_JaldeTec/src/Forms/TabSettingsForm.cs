@@ -32,6 +32,29 @@ namespace JaldeTec.Forms
             m_eventTypeDragDropper.RegisterGrid(IncomeTypesGrid);
             m_eventTypeDragDropper.RegisterGrid(ExpenseTypesGrid);
             m_eventTypeDragDropper.RegisterGrid(TagsGrid);
+
+            // Mono's grids remove a row on the Delete key straight from the bound list, without
+            // raising UserDeletingRow; the key is sent through the UserDeletingRow handlers instead.
+            foreach (DataGridView grid in new DataGridView[] { IncomeTypesGrid, ExpenseTypesGrid, TagsGrid })
+            {
+                grid.AllowUserToDeleteRows = false;
+                grid.KeyDown += settingsGrid_KeyDown;
+            }
+        }
+
+        private void settingsGrid_KeyDown(object sender, KeyEventArgs e)
+        {
+            DataGridView grid = (DataGridView)sender;
+            if (e.KeyCode != Keys.Delete || grid.CurrentRow == null)
+                return;
+            DataGridViewRowCancelEventArgs args = new DataGridViewRowCancelEventArgs(grid.CurrentRow);
+            if (grid == IncomeTypesGrid)
+                IncomeTypesGrid_UserDeletingRow(grid, args);
+            else if (grid == ExpenseTypesGrid)
+                ExpenseTypesGrid_UserDeletingRow(grid, args);
+            else
+                TagsGrid_UserDeletingRow(grid, args);
+            e.Handled = true;
         }
 
         public void DisplayOn(Control i_ParentControl)
