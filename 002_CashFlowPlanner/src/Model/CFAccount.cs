@@ -506,14 +506,10 @@ namespace CashFlowPlanner.Model {
 		public virtual void RebindToContents() {
 			// A new list, so that item changes reach only the list in use.
 			BindingList<CFEvent> oldEvents = m_Events;
-			m_Events = new BindingList<CFEvent>();
-			foreach (CFEvent anEvent in oldEvents) {
-				m_Events.Add(anEvent);
-				anEvent.IsInLedger = true;
-				anEvent.RebindToContents();
-			}
-			m_Events.AllowRemove = true;
+			BindingListUtil.Rebind<CFEvent>(ref m_Events);
 			oldEvents.Clear();
+			foreach (CFEvent anEvent in m_Events)
+				anEvent.IsInLedger = true;
 
 			if (m_FilteredList != null)
 				m_FilteredList.InitFromList(m_Events);

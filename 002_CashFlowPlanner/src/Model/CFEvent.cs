@@ -256,12 +256,7 @@ namespace CashFlowPlanner.Model {
 			double oldAmount = target.m_Amount;
 			CFDirection oldDirection = target.m_Direction;
 			fillTransferTarget(target);
-			if (oldDate != target.m_Date)
-				target.onDateChanged();
-			else if (oldAmount != target.m_Amount || oldDirection != target.m_Direction)
-				target.onAmountChanged();
-			else
-				target.onOtherFieldChanged("");
+			target.notifyDataChanged(oldDate, oldAmount, oldDirection);
 		}
 
 		//--- Change notices

@@ -310,14 +310,7 @@ namespace CashFlowPlanner.Model {
 				return;
 			}
 
-			// One notice, the widest that applies: a new date re-sorts and
-			// recalculates, a new amount recalculates.
-			if (oldDate != m_Date)
-				onDateChanged();
-			else if (oldAmount != m_Amount || oldDirection != m_Direction)
-				onAmountChanged();
-			else
-				onOtherFieldChanged("");
+			notifyDataChanged(oldDate, oldAmount, oldDirection);
 		}
 
 		/// <summary> True if the other event has the same data. </summary>
@@ -384,6 +377,17 @@ namespace CashFlowPlanner.Model {
 		}
 
 		//--- Change notices
+
+		/// <summary> After the data was set at once: one notice, the widest that
+		///   applies.  A new date re-sorts and recalculates, a new amount recalculates. </summary>
+		protected void notifyDataChanged(DateTime i_oldDate, double i_oldAmount, CFDirection i_oldDirection) {
+			if (i_oldDate != m_Date)
+				onDateChanged();
+			else if (i_oldAmount != m_Amount || i_oldDirection != m_Direction)
+				onAmountChanged();
+			else
+				onOtherFieldChanged("");
+		}
 
 		protected virtual void onDateChanged() {
 			notifyPropertyChanged("Date");
