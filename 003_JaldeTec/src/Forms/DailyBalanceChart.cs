@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -153,21 +152,13 @@ namespace JaldeTec.Forms
 
             if (m_Account != null && m_Account.Events.Count > 0)
             {
-                IList<CFEvent> events = m_Account.Events;
-                DateTime first = events[0].Date.Date;
-                DateTime last = first;
-                foreach (CFEvent ev in events)
-                {
-                    if (ev.Date.Date < first) first = ev.Date.Date;
-                    if (ev.Date.Date > last) last = ev.Date.Date;
-                }
-
-                // One entry per day from the first to the last event; days without events carry
-                // the balance of the day before (CFPeriodStatsList.Complete).
-                m_StatsSettings.From = first;
-                m_StatsSettings.To = last;
+                // One entry per day from the first to the last event (the account keeps them
+                // sorted by date); days without events carry the balance of the day before
+                // (CFPeriodStatsList.Complete).
+                m_StatsSettings.From = m_Account.EarliestEvent.Date.Date;
+                m_StatsSettings.To = m_Account.LatestEvent.Date.Date;
                 m_DayStats.Reset(m_StatsSettings);
-                foreach (CFEvent ev in events)
+                foreach (CFEvent ev in m_Account.Events)
                 {
                     m_DayStats.AddEvent(ev);
                 }

@@ -186,7 +186,7 @@ namespace JaldeTec.Forms
 
         /// <summary>
         /// The plan marks itself modified on changes made outside the editor too (e.g. its
-        /// password).
+        /// password). Every flip of Modified comes here, so the title follows it.
         /// </summary>
         private void plan_OnChange()
         {
@@ -198,7 +198,6 @@ namespace JaldeTec.Forms
         {
             m_Plan.Modified = true;
             m_MainForm.UpdateCurrentBalance();
-            UpdateMainTitle();
         }
 
         /// <summary>
@@ -219,7 +218,6 @@ namespace JaldeTec.Forms
             ThePlan = plan;
             m_CyridorEditor.NewEditSession();
             plan.Modified = false;
-            UpdateMainTitle();
         }
 
         #endregion The plan
@@ -437,18 +435,9 @@ namespace JaldeTec.Forms
             string fileName = m_Plan.FileName;
             if (saveAs || m_Plan.IsNew)
             {
-                using (SaveFileDialog dialog = new SaveFileDialog())
-                {
-                    dialog.Filter = planFileFilter;
-                    dialog.DefaultExt = SaverReader.AppDocExtension.TrimStart('.');
-                    dialog.AddExtension = true;
-                    dialog.OverwritePrompt = true;
-                    dialog.InitialDirectory = planDirectory;
-                    dialog.FileName = planName;
-                    if (dialog.ShowDialog(ownerForm) != DialogResult.OK)
-                        return false;
-                    fileName = dialog.FileName;
-                }
+                fileName = chooseFileToSave(planFileFilter, SaverReader.AppDocExtension.TrimStart('.'));
+                if (fileName == null)
+                    return false;
             }
 
             Cursor.Current = Cursors.WaitCursor;
@@ -600,7 +589,7 @@ namespace JaldeTec.Forms
 
         public void ExportToExcel(TabEventsForm evForm, TabRecurrentForm recForm)
         {
-            string fileName = chooseExportFile("Excel (*.xlsx)|*.xlsx", "xlsx");
+            string fileName = chooseFileToSave("Excel (*.xlsx)|*.xlsx|" + CultResources.STR_AllFiles + " (*.*)|*.*", "xlsx");
             if (fileName == null)
                 return;
             exportTo(fileName, () =>
@@ -612,19 +601,23 @@ namespace JaldeTec.Forms
 
         public void ExportToCSV(TabEventsForm evForm)
         {
-            string fileName = chooseExportFile("CSV (*.csv)|*.csv", "csv");
+            string fileName = chooseFileToSave("CSV (*.csv)|*.csv|" + CultResources.STR_AllFiles + " (*.*)|*.*", "csv");
             if (fileName == null)
                 return;
             exportTo(fileName, () => new CSVWriter().Write(m_Plan, fileName, evForm));
         }
 
-        private string chooseExportFile(string filter, string extension)
+        /// <summary>
+        /// Asks for the file to write, offered in the plan's folder under the plan's name; null
+        /// when there is no plan or the dialog is cancelled.
+        /// </summary>
+        private string chooseFileToSave(string filter, string extension)
         {
             if (m_Plan == null)
                 return null;
             using (SaveFileDialog dialog = new SaveFileDialog())
             {
-                dialog.Filter = filter + "|" + CultResources.STR_AllFiles + " (*.*)|*.*";
+                dialog.Filter = filter;
                 dialog.DefaultExt = extension;
                 dialog.AddExtension = true;
                 dialog.OverwritePrompt = true;

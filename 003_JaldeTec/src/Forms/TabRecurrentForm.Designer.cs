@@ -214,7 +214,7 @@ namespace JaldeTec.Forms
             // 
             // RecAmount
             // 
-            this.RecAmount.DataPropertyName = "AmountDouble";
+            this.RecAmount.DataPropertyName = "AmountDisplayString";
             amountCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             amountCellStyle.NullValue = null;
             this.RecAmount.DefaultCellStyle = amountCellStyle;

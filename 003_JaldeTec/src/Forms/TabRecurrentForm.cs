@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using CashFlowPlanner;
 using CashFlowPlanner.Model;
 using CashFlowPlanner.Undo;
-using CashFlowPlanner.Utils;
 
 namespace JaldeTec.Forms
 {
@@ -204,11 +203,6 @@ namespace JaldeTec.Forms
             }
             else if (column == "RecAmount")
             {
-                if (e.Value is double)
-                {
-                    e.Value = DecimalHelper.Number2DisplayString((double)e.Value);
-                    e.FormattingApplied = true;
-                }
                 // Anything that is not an expense is green, as on the Events tab.
                 if (rec.Direction == CFDirection.Expense)
                 {
