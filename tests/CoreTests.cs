@@ -15,11 +15,20 @@ namespace Tests
     /// <summary> The application instance, made once as the program makes it at start. </summary>
     public class AppFixture
     {
+        static readonly object s_lock = new object();
+
         public AppFixture()
         {
-            if (CYRIDORApplication.TheInstance == null)
-                new CYRIDORApplicationWin(CYRIDORSolutionType.Free, typeof(AppFixture).Assembly);
+            Start();
             CYRIDORApplication.TheInstance.SetCulture();
+        }
+
+        /// <summary> Makes the instance unless a test class before has made it. </summary>
+        public static void Start()
+        {
+            lock (s_lock)
+                if (CYRIDORApplication.TheInstance == null)
+                    new CYRIDORApplicationWin(CYRIDORSolutionType.Free, typeof(CashAndTheCity.Forms.MainForm).Assembly);
         }
     }
 

@@ -8,7 +8,6 @@ using CashFlowPlanner;
 using CashFlowPlanner.App;
 using CashFlowPlanner.Model;
 using CashFlowPlanner.Utils;
-using JaldeTec.App;
 using JaldeTec.Utils;
 using SpreadsheetLight;
 using ISheetReader = CashFlowPlanner.Utils.ISheetReader;
@@ -24,16 +23,13 @@ namespace Tests
     /// </summary>
     public class ImportExportTests : IDisposable
     {
-        static readonly object s_appLock = new object();
         static readonly DateTime D = new DateTime(2025, 3, 1);
         readonly string m_dir = Path.Combine(Path.GetTempPath(), "ie-" + Guid.NewGuid().ToString("N"));
         readonly List<string> m_errors = new List<string>();
 
         public ImportExportTests()
         {
-            lock (s_appLock)
-                if (CYRIDORApplication.TheInstance == null)
-                    new CYRIDORApplicationWin(CYRIDORSolutionType.Free, typeof(CashAndTheCity.Forms.MainForm).Assembly);
+            AppFixture.Start();
             Directory.CreateDirectory(m_dir);
         }
 

@@ -8,7 +8,6 @@ using CashFlowPlanner.App;
 using CashFlowPlanner.Model;
 using CashFlowPlanner.Undo;
 using CashFlowPlanner.Utils;
-using JaldeTec.App;
 using Xunit;
 
 namespace Tests
@@ -20,7 +19,6 @@ namespace Tests
     /// </summary>
     public class LicenceTests : IDisposable
     {
-        static readonly object s_appLock = new object();
         static readonly string[] s_keptSettings = { "InstallationGUID", "InstallDateTicks", "InstallCheckSum", "UserName",
             "ActivationKey", "License", "LicenseCheckSum", "LastCheckLicenseTime", "LastLogsSentTime",
             "ActivationApiUrl", "LogRunApiUrl", "LogSaveApiUrl" };
@@ -33,9 +31,7 @@ namespace Tests
 
         public LicenceTests()
         {
-            lock (s_appLock)
-                if (CYRIDORApplication.TheInstance == null)
-                    new CYRIDORApplicationWin(CYRIDORSolutionType.Free, typeof(CashAndTheCity.Forms.MainForm).Assembly);
+            AppFixture.Start();
             s = CYRIDORApplication.TheInstance.Settings;
             sw = CYRIDORApplication.TheInstance.Shareware;
             for (int i = 0; i < s_keptSettings.Length; i++)

@@ -8,7 +8,6 @@ using CashFlowPlanner;
 using CashFlowPlanner.App;
 using CashFlowPlanner.Model;
 using CashFlowPlanner.Utils;
-using JaldeTec.App;
 using JaldeTec.Forms;
 using Xunit;
 
@@ -26,7 +25,6 @@ namespace Tests
     [Collection("window")]
     public class ProgramTests : IDisposable
     {
-        static readonly object s_appLock = new object();
         readonly string m_dir = Path.Combine(Path.GetTempPath(), "programtests-" + Guid.NewGuid().ToString("N"));
         readonly MainForm m_form;
         readonly MainFormBase b;
@@ -37,9 +35,7 @@ namespace Tests
 
         public ProgramTests()
         {
-            lock (s_appLock)
-                if (CYRIDORApplication.TheInstance == null)
-                    new CYRIDORApplicationWin(CYRIDORSolutionType.Free, typeof(MainForm).Assembly);
+            AppFixture.Start();
             CYRIDORApplication.TheInstance.SetCulture();
             Directory.CreateDirectory(m_dir);
             m_timer.Tick += answerDialog;

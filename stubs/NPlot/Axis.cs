@@ -10,16 +10,13 @@ namespace NPlot {
   /// </summary>
   public class Axis {
 
-    public Axis() : this( 0, 1 ) {
-    }
-
     public Axis( double worldMin, double worldMax ) {
       WorldMin = worldMin;
       WorldMax = worldMax;
     }
 
     /// <summary>Copies the range and the label settings of another axis (none when null).</summary>
-    public Axis( Axis a ) : this() {
+    public Axis( Axis a ) : this( 0, 1 ) {
       if ( null == a )
         return;
       WorldMin = a.WorldMin;

@@ -9,7 +9,7 @@ namespace SpreadsheetLight
   /// <summary>
   /// A 1-based cell position (row, column).
   /// </summary>
-  public struct SLCellPoint : IEquatable<SLCellPoint>, IComparable<SLCellPoint>
+  public struct SLCellPoint : IEquatable<SLCellPoint>
   {
     public int RowIndex;
     public int ColumnIndex;
@@ -33,15 +33,6 @@ namespace SpreadsheetLight
     public override int GetHashCode()
     {
       return (RowIndex * 16411) ^ ColumnIndex;
-    }
-
-    /// <summary>
-    /// Row by row, then column by column: the order cells take in a sheet's XML.
-    /// </summary>
-    public int CompareTo(SLCellPoint other)
-    {
-      int c = RowIndex.CompareTo(other.RowIndex);
-      return c != 0 ? c : ColumnIndex.CompareTo(other.ColumnIndex);
     }
   }
 
@@ -75,6 +66,22 @@ namespace SpreadsheetLight
       TextValue = value.ToString("R", CultureInfo.InvariantCulture);
       BoolValue = false;
       IsDate = false;
+    }
+
+    /// <summary>
+    /// Stores the date as the OLE serial number of the workbook's date system: the 1904 system
+    /// counts days from 1904-01-01, which is serial 1462 in the 1900 system.
+    /// </summary>
+    internal void SetDate(DateTime value, bool date1904)
+    {
+      SetNumber(date1904 ? value.ToOADate() - 1462 : value.ToOADate());
+      IsDate = true;
+    }
+
+    /// <summary>The number read as an OLE serial date of the workbook's date system.</summary>
+    internal DateTime GetDate(bool date1904)
+    {
+      return DateTime.FromOADate(date1904 ? NumberValue + 1462 : NumberValue);
     }
 
     internal void SetText(string value)

@@ -44,12 +44,7 @@ namespace SpreadsheetLight
 
     private SLSheet current
     {
-      get
-      {
-        if (m_sheets == null)
-          throw new ObjectDisposedException(GetType().Name);
-        return m_sheets[m_currentSheet];
-      }
+      get { return sheetsOrThrow()[m_currentSheet]; }
     }
 
     #region Worksheets
@@ -205,8 +200,7 @@ namespace SpreadsheetLight
       switch (cell.Kind)
       {
         case SLCellKind.Number:
-          // The 1904 system counts days from 1904-01-01, which is serial 1462 in the 1900 system.
-          return DateTime.FromOADate(m_date1904 ? cell.NumberValue + 1462 : cell.NumberValue);
+          return cell.GetDate(m_date1904);
         case SLCellKind.Text:
           if (cell.TextValue.Trim().Length == 0)
             return DateTime.MinValue;
@@ -245,24 +239,6 @@ namespace SpreadsheetLight
       return true;
     }
 
-    public bool SetCellValue(int rowIndex, int columnIndex, decimal data)
-    {
-      if (!isValidCell(rowIndex, columnIndex))
-        return false;
-      SLCell cell = current.GetOrAddCell(rowIndex, columnIndex);
-      cell.SetNumber((double)data);
-      cell.TextValue = data.ToString(CultureInfo.InvariantCulture);
-      return true;
-    }
-
-    public bool SetCellValue(int rowIndex, int columnIndex, bool data)
-    {
-      if (!isValidCell(rowIndex, columnIndex))
-        return false;
-      current.GetOrAddCell(rowIndex, columnIndex).SetBoolean(data);
-      return true;
-    }
-
     /// <summary>
     /// Stores the date as its OLE serial number. Until the cell gets a number format of its own
     /// it is shown with Excel's built-in short date format.
@@ -271,10 +247,8 @@ namespace SpreadsheetLight
     {
       if (!isValidCell(rowIndex, columnIndex))
         return false;
-      SLCell cell = current.GetOrAddCell(rowIndex, columnIndex);
-      // A workbook read in the 1904 date system keeps it, so its serials count from 1904-01-01.
-      cell.SetNumber(m_date1904 ? data.ToOADate() - 1462 : data.ToOADate());
-      cell.IsDate = true;
+      // A workbook read in the 1904 date system keeps it.
+      current.GetOrAddCell(rowIndex, columnIndex).SetDate(data, m_date1904);
       return true;
     }
 

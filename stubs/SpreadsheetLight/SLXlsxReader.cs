@@ -150,11 +150,7 @@ namespace SpreadsheetLight
         case "d":
           DateTime date;
           if (DateTime.TryParse(value, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out date))
-          {
-            // Stored as the serial number of the workbook's date system, like any other date.
-            cell.SetNumber(date1904 ? date.ToOADate() - 1462 : date.ToOADate());
-            cell.IsDate = true;
-          }
+            cell.SetDate(date, date1904); /* like any other date */
           else
             cell.SetText(value);
           break;
