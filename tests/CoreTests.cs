@@ -445,6 +445,29 @@ namespace Tests
             Assert.False(ed.MoveFilteredEvent(Acc, 0, 5));
         }
 
+        /// <summary> With types sorted by name, a renamed type sorts under its new name, and its old name is free for a new type. </summary>
+        [Fact]
+        public void RenamedTypeSortsUnderItsNewName()
+        {
+            ICATCSettings settings = CYRIDORApplication.TheInstance.Settings;
+            string kept = settings.EventTypesOrderBy;
+            settings.EventTypesOrderBy = "Alpha";
+            try
+            {
+                CFEventType first = Type(Inc);
+                string name = first.Name;
+                first.Name = "zzz";                 // as the type dialog's OK does
+                Assert.Same(first, Plan.TypeList.IncomeEventTypes.Last());
+                Assert.Equal(0, ed.AddEventType(Inc, new CFEventType(name)));
+                var names = Plan.TypeList.IncomeEventTypes.Select(t => t.Name).ToList();
+                Assert.Equal(names.OrderBy(n => n), names);
+            }
+            finally
+            {
+                settings.EventTypesOrderBy = kept;
+            }
+        }
+
         [Fact]
         public void FilterItemEditsShareOneUndoStep()
         {

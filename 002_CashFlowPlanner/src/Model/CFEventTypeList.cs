@@ -103,22 +103,18 @@ namespace CashFlowPlanner.Model {
 		}
 
 		/// <summary>
-		/// An empty sorted copy is taken as stale and refilled; a direction with no types is simply
-		/// refilled each time, at little cost.
+		/// The sorted copy is refilled on each read, so it is keyed by the types' current names
+		/// after a rename, at little cost.
 		/// </summary>
 		private IList<CFEventType> getIncomeEventTypesSortedA() {
-			if (m_IncomeEventTypesSortedA == null
-					|| m_IncomeEventTypesSortedA.Count == 0)
-				refillIncomeEventTypesSortedA();
+			refillIncomeEventTypesSortedA();
 			// Values is a read-only view of the sorted list, so callers cannot add or remove
 			// through it.
 			return m_IncomeEventTypesSortedA.Values;
 		}
 
 		private IList<CFEventType> getExpenseEventTypesSortedA() {
-			if (m_ExpenseEventTypesSortedA == null
-					|| m_ExpenseEventTypesSortedA.Count == 0)
-				refillExpenseEventTypesSortedA();
+			refillExpenseEventTypesSortedA();
 			return m_ExpenseEventTypesSortedA.Values;
 		}
 

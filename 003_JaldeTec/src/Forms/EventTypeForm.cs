@@ -188,7 +188,6 @@ namespace JaldeTec.Forms
         private void DlgOkButton_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.OK;
-            this.Close();
         }
 
         protected override void Dispose(bool disposing)

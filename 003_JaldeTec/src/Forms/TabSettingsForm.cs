@@ -181,7 +181,7 @@ namespace JaldeTec.Forms
                rebindTypeLists();
                // The editor returns the new item's position, which only matches a grid row after
                // the rebind above.
-               getEventTypesGrid(i_dir).Rows[index].Selected = true;
+               getEventTypesGrid(eventTypeForm.Direction).Rows[index].Selected = true;
            }
        }
 
