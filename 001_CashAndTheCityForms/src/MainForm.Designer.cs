@@ -321,7 +321,7 @@ namespace CashAndTheCity.Forms {
             this.BalanceTextBox.TextBox.MinimumSize = new System.Drawing.Size(this.BalanceTextBox.Width, 0); // Mono sizes the box to its text, then never widens it
             this.BalanceTextBox.Name = "BalanceTextBox";
             this.BalanceTextBox.ReadOnly = true;
-            this.BalanceTextBox.DoubleClick += new System.EventHandler(this.AdjustBalanceButton_Click);
+            this.BalanceTextBox.TextBox.DoubleClick += new System.EventHandler(this.AdjustBalanceButton_Click); // Mono never raises ToolStripTextBox.DoubleClick
             // 
             // toolStripSeparator3
             // 

@@ -298,9 +298,10 @@ namespace JaldeTec.Forms
 
             // Counts only fully shown rows.
             int visibleRows = EventsGrid.DisplayedRowCount(false);
-            // A row already on screen is only selected, without scrolling.
-            if (EventsGrid.FirstDisplayedScrollingRowIndex < index &&
-                index < EventsGrid.FirstDisplayedScrollingRowIndex + visibleRows)
+            // A row already on screen is only selected, without scrolling. The top row is read by a
+            // hit test, as Mono's FirstDisplayedScrollingRowIndex is only what code last set.
+            int topRow = EventsGrid.HitTest(1, EventsGrid.ColumnHeadersHeight + 1).RowIndex;
+            if (topRow < index && index < topRow + visibleRows)
             {
                 if (selectTheEvent)
                 {
@@ -315,6 +316,16 @@ namespace JaldeTec.Forms
             if (scrollToRow < 0) scrollToRow = 0;
             if (scrollToRow >= EventsGrid.Rows.Count) scrollToRow = EventsGrid.Rows.Count;
             EventsGrid.FirstDisplayedScrollingRowIndex = scrollToRow;
+            // Mono's setter above only stores the value: current cells scroll, then the selection is put back.
+            if (EventsGrid.HitTest(1, EventsGrid.ColumnHeadersHeight + 1).RowIndex == topRow)
+            {
+                List<DataGridViewRow> selected = new List<DataGridViewRow>();
+                foreach (DataGridViewRow row in EventsGrid.SelectedRows) selected.Add(row);
+                EventsGrid.CurrentCell = EventsGrid.Rows[Math.Min(scrollToRow + visibleRows - 1, EventsGrid.Rows.Count - 1)].Cells[0];
+                EventsGrid.CurrentCell = EventsGrid.Rows[scrollToRow].Cells[0];
+                clearSelection();
+                foreach (DataGridViewRow row in selected) row.Selected = true;
+            }
 
             if (selectTheEvent)
             {
@@ -514,6 +525,8 @@ namespace JaldeTec.Forms
                 }
 
                 MainFormBase.Instance.CyridorEditor.RemoveEvents(_eventsToDelete);
+                // Mono raised SelectionChanged before the balances were recomputed.
+                RecalcSelectedSum();
             }
         }
 
