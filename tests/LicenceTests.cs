@@ -12,6 +12,27 @@ using Xunit;
 
 namespace Tests
 {
+    /// <summary> stubs/Server, started on a free local port over a data folder. </summary>
+    static class StandIn
+    {
+        /// <summary> Returns the server's base URL. </summary>
+        public static string Start(string data, out Process p)
+        {
+            var probe = new TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StubServer.exe");
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            p = Process.Start(new ProcessStartInfo(mono ? "mono" : exe,
+                (mono ? "\"" + exe + "\" " : "") + port + " \"" + data + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            for (int tries = 0; ; tries++)
+                try { using (new TcpClient("127.0.0.1", port)) break; }
+                catch (SocketException) { if (tries > 100) throw; System.Threading.Thread.Sleep(100); }
+            return "http://127.0.0.1:" + port + "/";
+        }
+    }
+
     /// <summary>
     /// The trial and licence rules of SharewareMode and the usage logs, on the program's application
     /// object and its stored settings. Every setting changed is put back; the stand-in server is
@@ -49,22 +70,7 @@ namespace Tests
                 Directory.Delete(m_data, true);
         }
 
-        /// <summary> Starts stubs/Server on a free port; returns its base URL. </summary>
-        string StartStandIn()
-        {
-            var probe = new TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StubServer.exe");
-            bool mono = Type.GetType("Mono.Runtime") != null;
-            m_standIn = Process.Start(new ProcessStartInfo(mono ? "mono" : exe,
-                (mono ? "\"" + exe + "\" " : "") + port + " \"" + m_data + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
-            for (int tries = 0; ; tries++)
-                try { using (new TcpClient("127.0.0.1", port)) break; }
-                catch (SocketException) { if (tries > 100) throw; System.Threading.Thread.Sleep(100); }
-            return "http://127.0.0.1:" + port + "/";
-        }
+        string StartStandIn() => StandIn.Start(m_data, out m_standIn);
 
         /// <summary> The program's first start on a machine gives it an install and 15 trial days; the buy form comes every 7 days. </summary>
         [Fact]

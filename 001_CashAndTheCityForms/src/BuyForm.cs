@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Windows.Forms;
 
 using CashFlowPlanner;
@@ -85,16 +84,7 @@ namespace CashAndTheCity.Forms
 
         private void BuyButton_Click(object sender, EventArgs e)
         {
-            string url = JaldeTec.Properties.Settings.Default.BuyUrl;
-            try
-            {
-                Process.Start(url);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(this, string.Format(CultResources.STR_CannotOpenPage, url) + "\n" + ex.Message,
-                                this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
-            }
+            JaldeTec.Utils.WebPage.Open(this, JaldeTec.Properties.Settings.Default.BuyUrl, this.Text);
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -432,7 +431,7 @@ namespace JaldeTec.Forms
             if (m_Plan == null)
                 return false;
 
-            string fileName = m_Plan.FileName;
+            string oldFileName = m_Plan.FileName, fileName = oldFileName;
             if (saveAs || m_Plan.IsNew)
             {
                 fileName = chooseFileToSave(planFileFilter, SaverReader.AppDocExtension.TrimStart('.'));
@@ -447,6 +446,8 @@ namespace JaldeTec.Forms
             }
             catch (Exception ex)
             {
+                // Save takes the new name before writing; a refused one is not kept.
+                m_Plan.FileName = oldFileName;
                 Cursor.Current = Cursors.Default;
                 MessageBox.Show(ownerForm, string.Format(CultResources.STR_CannotSave, fileName, ex.Message), CultResources.STR_Error,
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -699,16 +700,7 @@ namespace JaldeTec.Forms
 
         public void ShowAndroidAd()
         {
-            string url = Properties.Settings.Default.AndroidAdUrl;
-            try
-            {
-                Process.Start(url);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ownerForm, string.Format(CultResources.STR_CannotOpenPage, url) + "\n" + ex.Message, m_Title,
-                                MessageBoxButtons.OK, MessageBoxIcon.Information);
-            }
+            WebPage.Open(ownerForm, Properties.Settings.Default.AndroidAdUrl, m_Title);
         }
 
         #endregion Print, undo, Android

@@ -65,7 +65,7 @@ namespace JaldeTec.Utils
         string recentChanges = getTheRecentChanges();
         // Literal "\n" sequences in the resource text become real line breaks.
         if (MessageBox.Show(string.Format(CultResources.STR_NewVersionAvailable, theLatestVersion, recentChanges).Replace("\\n", Environment.NewLine), appTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-          System.Diagnostics.Process.Start(m_Download_URL);
+          WebPage.Open(null, m_Download_URL, appTitle);
         bRes = true;
       }
       else if (bShowNoUpdates)
