@@ -84,10 +84,11 @@ namespace JaldeTec.Forms {
     private void printDocument1_PrintPage( object sender, PrintPageEventArgs e ) {
       //The grid to print
       DataGridView dataGridView1 = m_GridViewToPrint;
-      // Mono's printer graphics draw text 100/72 too large and too far out; in 0.72 points the page keeps 1/100 inch.
+      // Mono's printer graphics draw text 100/72 too large and too far out, and clip it in layout rectangles.
       if ( Type.GetType( "Mono.Runtime" ) != null && !printDocument1.PrintController.IsPreview ) {
-        e.Graphics.PageUnit = GraphicsUnit.Point;
+        e.Graphics.PageUnit = GraphicsUnit.Point;   // text is no longer clipped, lines grow by 100/72 like it
         e.Graphics.PageScale = 0.72f;
+        e.Graphics.ScaleTransform( 0.72f, 0.72f );  // both back to 1/100 inch
       }
       //bold font
       Font boldFont = new Font( dataGridView1.Font, FontStyle.Bold );

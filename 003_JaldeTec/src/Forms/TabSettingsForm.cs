@@ -207,6 +207,10 @@ namespace JaldeTec.Forms
                {
                    tryToDeleteEventType(eventTypeForm.Direction, eventTypeForm.EventType);
                }
+               else
+               {
+                   rebindTypeLists();  // a renamed type takes its place in a sorted list
+               }
            }
        }
 
