@@ -23,8 +23,8 @@ namespace Tests
     public class WindowCollection { }
 
     /// <summary>
-    /// The program's file and undo jobs through MainFormBase as the main window joins it: the real
-    /// MainForm is started and its menu handlers' calls are made. A plan file comes in as a dropped
+    /// The program's window jobs through MainFormBase and the tabs as the main window joins them: the
+    /// real MainForm is started and its handlers' calls are made. A plan file comes in as a dropped
     /// file; the dialogs the jobs open are answered, in turn, from a timer that ticks in their loops.
     /// </summary>
     [Collection("window")]
