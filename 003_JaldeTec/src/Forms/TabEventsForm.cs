@@ -298,9 +298,8 @@ namespace JaldeTec.Forms
 
             // Counts only fully shown rows.
             int visibleRows = EventsGrid.DisplayedRowCount(false);
-            // A row already on screen is only selected, without scrolling. The top row is read by a
-            // hit test, as Mono's FirstDisplayedScrollingRowIndex is only what code last set.
-            int topRow = EventsGrid.HitTest(1, EventsGrid.ColumnHeadersHeight + 1).RowIndex;
+            // A row already on screen is only selected, without scrolling.
+            int topRow = topDisplayedRow();
             if (topRow < index && index < topRow + visibleRows)
             {
                 if (selectTheEvent)
@@ -317,7 +316,7 @@ namespace JaldeTec.Forms
             if (scrollToRow >= EventsGrid.Rows.Count) scrollToRow = EventsGrid.Rows.Count;
             EventsGrid.FirstDisplayedScrollingRowIndex = scrollToRow;
             // Mono's setter above only stores the value: current cells scroll, then the selection is put back.
-            if (EventsGrid.HitTest(1, EventsGrid.ColumnHeadersHeight + 1).RowIndex == topRow)
+            if (topDisplayedRow() == topRow)
             {
                 List<DataGridViewRow> selected = new List<DataGridViewRow>();
                 foreach (DataGridViewRow row in EventsGrid.SelectedRows) selected.Add(row);
@@ -336,10 +335,18 @@ namespace JaldeTec.Forms
         }
 
         /// <summary>
+        /// The row at the top of the grid's rows on screen, read by a hit test under the column
+        /// headers, because Mono keeps FirstDisplayedScrollingRowIndex as code last set it, not as
+        /// the grid scrolled; -1 when no row is there.
+        /// </summary>
+        private int topDisplayedRow()
+        {
+            return EventsGrid.HitTest(1, EventsGrid.ColumnHeadersHeight + 1).RowIndex;
+        }
+
+        /// <summary>
         /// Passes the date range of the rows on screen to the chart.
-        /// The top row is read by a hit test under the column headers, because Mono keeps
-        /// FirstDisplayedScrollingRowIndex as code last set it, not as the user scrolled. It may
-        /// be -1, and top plus displayed count points one past
+        /// The top row may be -1, and top plus displayed count points one past
         /// the last visible row, so both are clamped. For example, top 40 with 25 rows shown gives
         /// 65, which becomes 49 when there are 50 rows.
         /// </summary>
@@ -350,7 +357,7 @@ namespace JaldeTec.Forms
                 return;
             }
 
-            int topRow = EventsGrid.HitTest(1, EventsGrid.ColumnHeadersHeight + 1).RowIndex;
+            int topRow = topDisplayedRow();
             int bottomRow = topRow + EventsGrid.DisplayedRowCount(false);
 
             if (topRow < 0) topRow = 0;
