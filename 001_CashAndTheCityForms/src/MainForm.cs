@@ -373,6 +373,7 @@ namespace CashAndTheCity.Forms {
             arrColumnLefts.Clear();
             arrColumnWidths.Clear();
             iCellHeight = 0;
+            iHeaderHeight = 0;
             iRow = 0;
             bFirstPage = true;
             bNewPage = true;
@@ -412,8 +413,8 @@ namespace CashAndTheCity.Forms {
                         (double) e.MarginBounds.Width );
 
                     // Measuring string to get the required height for each cell
-                    iHeaderHeight = (int) ( e.Graphics.MeasureString( GridCol.HeaderText, 
-                        GridCol.InheritedStyle.Font, columnWidth ).Height ) + 11; // 11 margin for header
+                    iHeaderHeight = System.Math.Max( iHeaderHeight, (int) ( e.Graphics.MeasureString( GridCol.HeaderText, 
+                        GridCol.InheritedStyle.Font, columnWidth ).Height ) + 11 ); // 11 margin for header
 
                     arrColumnLefts.Add( left );
                     arrColumnWidths.Add( columnWidth );
@@ -459,14 +460,15 @@ namespace CashAndTheCity.Forms {
 
                         top = e.MarginBounds.Top;
                         foreach ( DataGridViewColumn GridCol in dataGridView1.Columns ) {
-                            e.Graphics.FillRectangle( new SolidBrush( Color.LightSkyBlue ),
+                            e.Graphics.FillRectangle( Brushes.LightSkyBlue,
                                 new Rectangle( arrColumnLefts[iCount], top, arrColumnWidths[iCount], iHeaderHeight ) );
                             e.Graphics.DrawRectangle( Pens.Black, 
                                 new Rectangle( arrColumnLefts[iCount], top, arrColumnWidths[iCount], iHeaderHeight ) );
-                            e.Graphics.DrawString( GridCol.HeaderText, GridCol.InheritedStyle.Font,
-                                new SolidBrush( GridCol.InheritedStyle.ForeColor ), 
-                                new RectangleF( arrColumnLefts[iCount], top, arrColumnWidths[iCount], iHeaderHeight ), 
-                                strFormat );
+                            using ( Brush headerBrush = new SolidBrush( GridCol.InheritedStyle.ForeColor ) )
+                                e.Graphics.DrawString( GridCol.HeaderText, GridCol.InheritedStyle.Font,
+                                    headerBrush, 
+                                    new RectangleF( arrColumnLefts[iCount], top, arrColumnWidths[iCount], iHeaderHeight ), 
+                                    strFormat );
                             iCount++;
                         }
                         bNewPage = false;
@@ -498,9 +500,10 @@ namespace CashAndTheCity.Forms {
                                     left2 += width2 - (int) ( e.Graphics.MeasureString( Cel.Value.ToString(),
                                         Cel.InheritedStyle.Font, width2 ).Width );
 
-                                e.Graphics.DrawString( Cel.Value.ToString(), Cel.InheritedStyle.Font,
-                                    new SolidBrush( Cel.InheritedStyle.ForeColor ),
-                                    new RectangleF( left2, top, width2, iCellHeight ), strFormat );
+                                using ( Brush cellBrush = new SolidBrush( Cel.InheritedStyle.ForeColor ) )
+                                    e.Graphics.DrawString( Cel.Value.ToString(), Cel.InheritedStyle.Font,
+                                        cellBrush,
+                                        new RectangleF( left2, top, width2, iCellHeight ), strFormat );
                             }
                         }
 
@@ -521,6 +524,7 @@ namespace CashAndTheCity.Forms {
                 e.HasMorePages = true;
             else
                 e.HasMorePages = false;
+            fontBold.Dispose();
         }
 
         private void UndoButton_Click( object sender, EventArgs e ) {
