@@ -162,6 +162,17 @@ namespace Tests
             Assert.Equal(new[] { "Shop", "Refund" }, acc.Events.Select(e => e.Description));
             Assert.Equal(new[] { -20.0, -7.5 }, acc.Events.Select(e => e.BalanceDouble));
             Assert.Equal(CFDirection.Income, acc.Events[1].Direction);
+
+            using (var doc = new SLDocument())      // one row: every column of it is offered
+            {
+                for (int c = 1; c <= 3; c++)
+                    doc.SetCellValue(1, c, "x");
+                doc.SaveAs(file);
+            }
+            var reader = new ExcelReader();
+            reader.OpenFile(file);
+            reader.Prepare(0);
+            Assert.Equal(3, reader.ColumnsCount);
         }
     }
 }

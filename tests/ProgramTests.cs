@@ -352,12 +352,81 @@ namespace Tests
                 Assert.Equal(url + "download", PageOpened(() => Assert.True(checker.AutoCheckForUpdate())));
                 Assert.Equal(new[] { "MessageBoxForm" }, m_shown);
                 Assert.False(checker.AutoCheckForUpdate());
+
+                File.WriteAllText(padVersion, "99.0.0.1");      // a full four-part version
+                props.LastCheckUpdateTime = DateTime.MinValue;
+                Answer(Press(DialogResult.No));
+                Assert.True(checker.AutoCheckForUpdate());
             }
             finally
             {
                 standIn?.Kill();
                 props.AutoCheckForUpdates = (bool)kept[0];
                 props.LastCheckUpdateTime = (DateTime)kept[1];
+            }
+        }
+
+        /// <summary> Event dialog, tags: a tag checked before a new one is added with Enter stays checked on OK. </summary>
+        [Fact]
+        public void TagCheckedBeforeAnAddedTagIsKept()
+        {
+            b.ThePlan.AllTags.AddTag("home");
+            b.ThePlan.AllTags.AddTag("work");
+            string tags = null;
+            Answer(f =>
+            {
+                Find<Button>(f, "EditTagsButton").PerformClick();
+                tags = Find<TextBox>(f, "TagsBox").Text;
+                f.DialogResult = DialogResult.Cancel;
+            }, f =>
+            {
+                Find<CheckedListBox>(f, "CheckBoxList").SetItemChecked(1, true);
+                Find<TextBox>(f, "NewTagBox").Text = "car";
+                f.AcceptButton.PerformClick();
+                Find<Button>(f, "DlgOkButton").PerformClick();
+            });
+            b.EditFormsMgr.CallAddEventDialog();
+            Assert.Equal("work; car", tags);
+        }
+
+        /// <summary>
+        /// Filter: a minimum amount past the largest whole number filters at that number; a tag added after a
+        /// settings change has rebuilt the tag trees shows once in each (events filter and stats).
+        /// </summary>
+        [Fact]
+        public void FilterTakesALongMinimumAmountAndShowsAnAddedTagOnce()
+        {
+            Find<TextBox>(m_form, "MinAmountBox").Text = "12345678901";
+            Assert.Equal(int.MaxValue, b.ThePlan.ActiveAccount.Filter.MinAmount);
+            var sort = Find<CheckBox>(m_form, "AutoSortTypesCheckBox");
+            sort.Checked = !sort.Checked;
+            sort.Checked = !sort.Checked;
+            b.ThePlan.AllTags.AddTag("car");
+            TreeView[] trees = m_form.Controls.Find("TagsTree", true).Cast<TreeView>().ToArray();
+            Assert.Equal(2, trees.Length);
+            Assert.All(trees, t => Assert.Single(t.Nodes[0].Nodes.Find("car", false)));
+        }
+
+        /// <summary> A grid with no drop handler of its own: a row dropped on the blank new row goes last, above it. </summary>
+        [Fact]
+        public void RowDroppedOnTheNewRowGoesLast()
+        {
+            using (var f = new Form())
+            {
+                var grid = new DataGridView { Dock = DockStyle.Fill };
+                grid.Columns.Add("a", "a");
+                f.Controls.Add(grid);
+                f.Show();
+                foreach (string s in new[] { "1", "2", "3" })
+                    grid.Rows.Add(s);
+                var dropper = new GridRowDragDropper();
+                Rectangle from = grid.GetRowDisplayRectangle(0, false), to = grid.GetRowDisplayRectangle(grid.NewRowIndex, false);
+                Point drop = grid.PointToScreen(new Point(to.X + 5, to.Y + 5));
+                Action<string, EventArgs> call = (name, e) => typeof(GridRowDragDropper).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dropper, new object[] { grid, e });
+                call("grid_MouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X + 5, from.Y + 5, 0));
+                call("grid_DragDrop", new DragEventArgs(new DataObject(grid.Rows[0]), 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.Move));
+                Assert.Equal(new object[] { "2", "3", "1", null }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+                Assert.True(grid.Rows[3].IsNewRow);
             }
         }
 

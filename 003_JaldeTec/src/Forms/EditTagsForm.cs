@@ -143,6 +143,8 @@ namespace JaldeTec.Forms
 			// Empty text is ignored, so pressing OK with a blank box adds no tag.
 			if (str == "") return;
 
+			// The checks made so far are kept, as the list is rebuilt below.
+			form2Tags();
 			m_AllTags.AddTag(str);
 			// A newly added tag starts checked.
 			m_Tags.AddTag(str);

@@ -159,7 +159,10 @@ namespace JaldeTec.Forms
                     grid.Rows.RemoveAt(m_startRowIndex);
                     // RemoveAt runs first, so the target index is taken in the list without the
                     // moved row; dragging row 2 onto row 5 removes it and inserts it at 5, so it
-                    // lands just below the row that was at 5.
+                    // lands just below the row that was at 5. The uncommitted new row stays last, so
+                    // a row dropped on it goes just above it.
+                    if (grid.NewRowIndex >= 0 && m_targetRowIndex > grid.NewRowIndex)
+                        m_targetRowIndex = grid.NewRowIndex;
                     grid.Rows.Insert(m_targetRowIndex, rowToMove);
                     swapped = true;
                 }

@@ -526,6 +526,8 @@ namespace JaldeTec.Forms
 
         private DialogResult callAddTagsDialog()
         {
+            if (m_Plan == null) return DialogResult.Cancel;
+
             EditTagsForm form = EditTagsForm.GetInstance();
             form.Tags = m_Plan.AllTags;
             // AllTags not used since checkboxes are disabled

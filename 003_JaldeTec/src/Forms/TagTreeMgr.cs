@@ -72,9 +72,8 @@ namespace JaldeTec.Forms
 			// key.
 			updateTreeChecks();
 
-			// The handlers are subscribed again on every rebuild, including a rebuild triggered by
-			// OnChange, so each extra subscription adds another rebuild and another node per added
-			// tag.
+			// A rebuild triggered by OnChange unsubscribes first, so each handler stays subscribed
+			// once.
 			m_Filter.Tags.AllTags.OnAddTag += AllTags_OnAddTag;
 			m_Filter.Tags.AllTags.OnRemoveTag += AllTags_OnRemoveTag;
 			m_Filter.Tags.AllTags.OnMoveTag += AllTags_OnMoveTag;
@@ -84,6 +83,7 @@ namespace JaldeTec.Forms
 
 		private void AllTags_OnChange()
 		{
+			uninitTree();
 			initTree();
 		}
 

@@ -104,16 +104,14 @@ namespace JaldeTec.Utils
     {
       int iCol = 1;
       for (; iCol <= m_nonEmptyColsCount && getCellAsString(iRow, iCol) == ""; iCol++);
-      // Uses < rather than <=, so a row whose only value is in the last scanned column counts as
-      // empty.
-      return iCol < m_nonEmptyColsCount;
+      return iCol <= m_nonEmptyColsCount;
     }
 
     private bool isNotEmptyCol(int iCol)
     {
       int iRow = 1;
       for (; iRow <= m_nonEmptyRowsCount && getCellAsString(iRow, iCol) == ""; iRow++);
-      return iRow < m_nonEmptyRowsCount;
+      return iRow <= m_nonEmptyRowsCount;
     }
 
     public string GetWorksheetLabel(string defaultLabel)

@@ -64,8 +64,10 @@ namespace JaldeTec.Utils
       // missing one first.
       createFormSettingsProps(aForm, name);
       saveIntValue((int)aForm.WindowState, name + ".WindowState");
-      saveIntValue(aForm.Size.Width, name + ".Width");
-      saveIntValue(aForm.Size.Height, name + ".Height");
+      // A maximized or minimized form keeps its normal size in RestoreBounds.
+      System.Drawing.Size size = aForm.WindowState == FormWindowState.Normal ? aForm.Size : aForm.RestoreBounds.Size;
+      saveIntValue(size.Width, name + ".Width");
+      saveIntValue(size.Height, name + ".Height");
     }
 
     private void restoreFormSettings(Form aForm, string name)

@@ -56,8 +56,8 @@ namespace JaldeTec.Utils
       }
 
       // Appending ".0" lets a published version with only major.minor or three parts be compared;
-      // e.g. "2.1" becomes 2.1.0 against the assembly's version.
-      Version theLatestVer = new Version(theLatestVersion + ".0");
+      // e.g. "2.1" becomes 2.1.0 against the assembly's version. A four-part version is taken as it is.
+      Version theLatestVer = new Version(theLatestVersion.Split('.').Length < 4 ? theLatestVersion + ".0" : theLatestVersion);
       Version curVer = m_AppAssembly.GetName().Version;
       bool bRes = false;
       if (curVer < theLatestVer)
