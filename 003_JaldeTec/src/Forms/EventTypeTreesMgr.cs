@@ -132,6 +132,8 @@ namespace JaldeTec.Forms
 			TreeNode n = root.Nodes.Add(etype.Name, etype.Name);
 			n.ToolTipText = etype.Name;
 			n.Tag = etype;
+			// Unsubscribed first, as every rebuild adds the node again.
+			etype.EventTypeChanged -= etype_EventTypeChanged;
 			etype.EventTypeChanged += etype_EventTypeChanged;
 			return n;
 		}

@@ -173,7 +173,8 @@ namespace JaldeTec.Forms
     {
       FieldsGroup.Enabled = FilterOnCheckBox.Checked;
 
-      m_CyridorEditor.UpdateFilterItem(m_Filter, "IsOn", FilterOnCheckBox.Checked);
+      if (!m_InitingForm)
+        m_CyridorEditor.UpdateFilterItem(m_Filter, "IsOn", FilterOnCheckBox.Checked);
 
       // Switching the filter on expands the panel and switching it off collapses it.
       if(m_Filter.IsOn && Collapsed)
@@ -199,8 +200,11 @@ namespace JaldeTec.Forms
       if (MinAmountBox.SelectionStart == 0 && ss > 0)
         MinAmountBox.SelectionStart = ss - 1;
 
-      // Only digits remain here, and an empty box means 0.
-      m_CyridorEditor.UpdateFilterItem(m_Filter, "MinAmount", MinAmountBox.Text == "" ? 0 : Convert.ToInt32(MinAmountBox.Text));
+      // Digits and one decimal point remain here; an empty box or a lone point means 0, and an
+      // amount past Int32.MaxValue filters at that value.
+      double minAmount;
+      double.TryParse(MinAmountBox.Text.Replace(DecimalHelper.WrongDecimalSymbol, DecimalHelper.CurrentDecimalSymbol), out minAmount);
+      m_CyridorEditor.UpdateFilterItem(m_Filter, "MinAmount", (int)Math.Min(minAmount, Int32.MaxValue));
     }
 
     private void FromOldestDateCB_CheckedChanged(object sender, EventArgs e)
@@ -212,7 +216,7 @@ namespace JaldeTec.Forms
       {
         CFEvent EarliestEvent = m_CyridorEditor.ThePlan.ActiveAccount.EarliestEvent;
         if(EarliestEvent != null)
-          FromDTPicker.Value = FromDTPicker.Value < EarliestEvent.Date ? EarliestEvent.Date : DateUtil.Today;
+          FromDTPicker.Value = EarliestEvent.Date;
       }
       FromDTPicker.Enabled = !FromOldestDateCB.Checked;
 

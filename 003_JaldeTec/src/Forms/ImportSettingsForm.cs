@@ -447,8 +447,8 @@ namespace JaldeTec.Forms
             {
                 foreach (DataGridViewCell cell in row.Cells)
                 {
-                    // Restores the row's current range color, not plain white.
-                    cell.Style.BackColor = row.DefaultCellStyle.BackColor;
+                    // No own color, so the row's range color shows, also after the range changes.
+                    cell.Style.BackColor = System.Drawing.Color.Empty;
                     cell.ToolTipText = "";
                 }
             }

@@ -160,6 +160,8 @@ namespace JaldeTec.Forms {
         printPreviewControl1.Rows = iPageNum;
         adjustZoom();
       }
+      boldFont.Dispose();
+      fontBrush.Dispose();
     }
 
     private int printPageHeader( PrintPageEventArgs e, DataGridView dataGridView1,
@@ -188,7 +190,7 @@ namespace JaldeTec.Forms {
       // page.
       int iHeaderColumn = 0;
       foreach( DataGridViewColumn GridCol in dataGridView1.Columns ) {
-        e.Graphics.FillRectangle( new SolidBrush( Color.LightGray ),
+        e.Graphics.FillRectangle( Brushes.LightGray,
             new Rectangle( arrColumnLefts[iHeaderColumn], iTopMargin,
             arrColumnWidths[iHeaderColumn], iHeaderHeight ) );
 
@@ -283,7 +285,9 @@ namespace JaldeTec.Forms {
         zoom = (double) printPreviewControl1.Width / width;
       }
 
-      printPreviewControl1.Zoom = zoom > 0.0 ? zoom : 0.0;
+      // The control takes no zoom of 0, e.g. while it has no height.
+      if ( zoom > 0.0 )
+        printPreviewControl1.Zoom = zoom;
     }
 
     private void printPreviewControl1_SizeChanged( object sender, EventArgs e ) {

@@ -299,8 +299,10 @@ namespace JaldeTec.Forms
 
         private void FirstDateBox_ValueChanged(object sender, EventArgs e)
         {
-            // A new first date gets the same refresh as a new period, including rebuilding the
-            // days panel.
+            // A new first date moves a year-end until date with it, and gets the same refresh as a
+            // new period, including rebuilding the days panel.
+            if (EndOfYearCBox.Checked)
+                EndOfYearCBox_CheckedChanged(sender, e);
             PeriodBox_DataChanged(sender, e);
         }
 

@@ -172,9 +172,10 @@ namespace JaldeTec.Forms
 
         private void bindToAccountImpl(CFAccount acc)
         {
-            // Detaches from the previous account so its new events do not move the selection here.
+            // Detaches from the previous account so its renames and new events no longer reach here.
             if (m_Account != null)
             {
+                m_Account.OnAccountNameChange -= m_Account_OnAccountNameChange;
                 m_Account.OnAddEvent -= m_Account_OnAddEvent;
             }
             m_Account = acc;
@@ -206,6 +207,7 @@ namespace JaldeTec.Forms
             if (m_Account != null)
             {
                 m_Account.OnAccountNameChange -= m_Account_OnAccountNameChange;
+                m_Account.OnAddEvent -= m_Account_OnAddEvent;
                 m_Account = null;
             }
             // No current row is left, so removing the rows cannot make SelectionChanged select one

@@ -83,14 +83,13 @@ namespace JaldeTec.Utils
 
     public void Write(CashFlowPlan i_plan, string i_sFileName, TabEventsForm evForm = null)
     {
-      // Without a form, a new one is built only to read the grid's column header texts.
-      if (evForm == null)
-        evForm = new TabEventsForm(null);
-
+      // Without a form, a new one is built only to read the grid's column header texts, and
+      // disposed after.
+      using (TabEventsForm madeForm = evForm == null ? new TabEventsForm(null) : null)
       using (m_Stream = new StreamWriter(i_sFileName, false))
       {
         m_isNewLine = true;
-        writeEvents(i_plan.ActiveAccount, evForm);
+        writeEvents(i_plan.ActiveAccount, evForm ?? madeForm);
       }
       // Cleared because the using block has disposed the writer.
       m_Stream = null;

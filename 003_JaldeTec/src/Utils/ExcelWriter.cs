@@ -144,12 +144,13 @@ namespace JaldeTec.Utils
 
     public void WriteFromPlan(CashFlowPlan i_plan, TabEventsForm evForm = null, TabRecurrentForm recForm = null)
     {
-      if (evForm == null)
-        evForm = new TabEventsForm(null);
-      if (recForm == null)
-        recForm = new TabRecurrentForm(null);
-      writeEvents(i_plan.ActiveAccount, CultResources.STR_WorksheetEvents, i_plan.RecurrentEvents, evForm);
-      writeRecurrents(i_plan.RecurrentEvents, CultResources.STR_WorksheetRecurrent, recForm);
+      // Forms made here only for their header texts are disposed after.
+      using (TabEventsForm madeEvForm = evForm == null ? new TabEventsForm(null) : null)
+      using (TabRecurrentForm madeRecForm = recForm == null ? new TabRecurrentForm(null) : null)
+      {
+        writeEvents(i_plan.ActiveAccount, CultResources.STR_WorksheetEvents, i_plan.RecurrentEvents, evForm ?? madeEvForm);
+        writeRecurrents(i_plan.RecurrentEvents, CultResources.STR_WorksheetRecurrent, recForm ?? madeRecForm);
+      }
     }
 
     public void SaveAs(string i_sFileName)

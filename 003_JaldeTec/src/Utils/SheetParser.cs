@@ -31,7 +31,7 @@ namespace JaldeTec.Utils
             startRow = Math.Max(startRow, 0);
             endRow = Math.Min(endRow, sheetReader.RowsCount);
             int recordsImported = 0;
-            for (int iRow = startRow; iRow <= endRow; iRow++)
+            for (int iRow = startRow; iRow < endRow; iRow++)
             {
                 try
                 {
