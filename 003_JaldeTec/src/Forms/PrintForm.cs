@@ -68,6 +68,7 @@ namespace JaldeTec.Forms {
       arrColumnLefts.Clear();
       arrColumnWidths.Clear();
       iCellHeight = 0;
+      iHeaderHeight = 0;
       bFirstPage = true;
       bNewPage = true;
       iPageNum = 0;
@@ -112,10 +113,9 @@ namespace JaldeTec.Forms {
           double ColPercent = (double) GridCol.Width / (double) iTotalWidth;
           iTmpWidth = (int) Math.Floor( ColPercent * e.MarginBounds.Width );
 
-          // Overwritten on each pass, so the header row uses the height measured for the last
-          // column.
-          iHeaderHeight = (int) e.Graphics.MeasureString( GridCol.HeaderText,
-              GridCol.HeaderCell.InheritedStyle.Font, iTmpWidth ).Height + 11;
+          // The header row takes the height of its tallest header.
+          iHeaderHeight = Math.Max( iHeaderHeight, (int) e.Graphics.MeasureString( GridCol.HeaderText,
+              GridCol.HeaderCell.InheritedStyle.Font, iTmpWidth ).Height + 11 );
 
           // Save left coordinate and width of columns
           arrColumnLefts.Add( left );
