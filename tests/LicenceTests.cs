@@ -173,6 +173,8 @@ namespace Tests
                 var stats = new EditSessionStats();
                 CYRIDORAppLogger logger = CYRIDORApplication.TheInstance.Logger;
 
+                File.WriteAllText(runLog, "[{"); // logs broken by an earlier write are started anew
+                File.WriteAllText(saveLog, "[{");
                 s.LastLogsSentTime = DateTime.Now;
                 logger.LogAppRun();
                 logger.LogPlanSave(plan, ref stats);

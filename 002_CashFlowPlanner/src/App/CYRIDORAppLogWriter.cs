@@ -27,11 +27,18 @@ namespace CashFlowPlanner.App
         List<LogRunItem> getRunLog()
         {
             List<LogRunItem> log = null;
-            if (File.Exists(_runLogPath))
+            try
             {
-                var jsonText = File.ReadAllText(_runLogPath);
-                log = JsonConvert.DeserializeObject<List<LogRunItem>>(jsonText) ?? 
-                    new List<LogRunItem>();
+                if (File.Exists(_runLogPath))
+                {
+                    var jsonText = File.ReadAllText(_runLogPath);
+                    log = JsonConvert.DeserializeObject<List<LogRunItem>>(jsonText) ?? 
+                        new List<LogRunItem>();
+                }
+            }
+            catch
+            {
+                // a corrupt or locked log must not stop the program; it is started anew
             }
 
             return log;
@@ -60,11 +67,18 @@ namespace CashFlowPlanner.App
         public void LogSave(LogSaveItem newItem)
         {
             List<LogSaveItem> log = null;
-            if (File.Exists(_saveLogPath))
+            try
             {
-                var jsonText = File.ReadAllText(_saveLogPath);
-                log = JsonConvert.DeserializeObject<List<LogSaveItem>>(jsonText) ?? 
-                    new List<LogSaveItem>();
+                if (File.Exists(_saveLogPath))
+                {
+                    var jsonText = File.ReadAllText(_saveLogPath);
+                    log = JsonConvert.DeserializeObject<List<LogSaveItem>>(jsonText) ?? 
+                        new List<LogSaveItem>();
+                }
+            }
+            catch
+            {
+                // a corrupt or locked log must not stop the save; it is started anew
             }
 
             if (log == null)
