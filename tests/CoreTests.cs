@@ -1,6 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Security.Cryptography;
 using CashFlowPlanner;
 using CashFlowPlanner.App;
 using CashFlowPlanner.Model;
@@ -166,6 +171,7 @@ namespace Tests
             sample.AmountDouble = 20;
             ed.UpdateRecurrentEvent(all, sample, true);
             Assert.Equal(new double[] { 10, 10, 10, 20, 20, 20 }, all.Events.OrderBy(e => e.Date).Select(e => -e.AmountDouble));
+            Assert.Equal(-90, all.TotalAmount);
             Assert.Equal(9, Acc.Events.Count);
             Assert.Equal(-105, Balances().Last());
 
@@ -259,6 +265,10 @@ namespace Tests
             Plan.StatsSettings.To = m0.AddMonths(2).AddDays(1); // and a mid-month From still reaches the last month
             stats.Recalc(Acc, Plan.StatsSettings);
             Assert.Equal(new double[] { 500, 1500, 1000, 1000 }, stats.MonthsStats.TheList.Select(m => m.EndBalance));
+
+            Plan.StatsSettings.To = DateUtil.EmptyDate; // an open end: each month comes with its first event
+            stats.Recalc(Acc, Plan.StatsSettings);
+            Assert.Equal(new double[] { 500, 1500, 1000, 1 }, stats.MonthsStats.TheList.Select(m => m.EndBalance));
         }
 
         [Fact]
@@ -302,6 +312,75 @@ namespace Tests
                 Assert.True(SaverReader.CheckIfChangedExternally(Plan));
             }
             finally { Directory.Delete(dir, true); }
+        }
+
+        /// <summary> A locked plan with tags reads back; a file of other types, or its old assembly name, is read only as plan types. </summary>
+        [Fact]
+        public void PlanFileHoldsOnlyPlanTypesAndASaltedPassword()
+        {
+            string file = Path.GetTempFileName();
+            try
+            {
+                ed.AddTag("car");
+                Add(-1, 100, Inc).TagsStr = "car";
+                ed.AddRecurrentEvent(Rec(T, T.AddDays(14), CFPeriod.Week, 10), false);
+                Plan.Password.Set("secret");
+                SaverReader.Save(Plan, false, file);
+                byte[] md5 = MD5.Create().ComputeHash(System.Text.Encoding.Default.GetBytes("secret"));
+                Assert.DoesNotContain(BitConverter.ToString(md5), BitConverter.ToString(File.ReadAllBytes(file)));
+
+                h.ThePlan = SaverReader.Read(file);
+                Assert.True(Plan.Password.Check("secret"));
+                Assert.False(Plan.Password.Check("Secret"));
+                Assert.Equal("car", Acc.Events[0].TagsStr);
+                Assert.Equal(new double[] { 100, 90, 80, 70 }, Balances());
+                var old = new Password(); // as read from a file saved before salting
+                typeof(Password).GetField("m_Password", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(old, md5);
+                Assert.True(old.Check("secret"));
+
+                using (var s = File.Create(file))
+                    new BinaryFormatter().Serialize(s, new System.Text.StringBuilder("not a plan"));
+                Assert.Throws<SerializationException>(() => SaverReader.Read(file));
+
+                var binder = new CYRIDOR_BinaryFormatterBinder();
+                string mscorlib = typeof(int).Assembly.FullName;
+                Assert.Equal(typeof(List<int>), binder.BindToType(mscorlib, "System.Collections.Generic.List`1[[System.Int32, " + mscorlib + "]]"));
+                Assert.Equal(typeof(List<CFEvent>), binder.BindToType(mscorlib,
+                    "System.Collections.Generic.List`1[[CashFlowPlanner.Model.CFEvent, CYRIDOR_Data, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null]]"));
+            }
+            finally { File.Delete(file); }
+        }
+
+        /// <summary> Plan tags removed in another letter case or cleared at once leave the lists and the filter. </summary>
+        [Fact]
+        public void RemovedPlanTagsLeaveListsAndFilter()
+        {
+            foreach (string tag in new[] { "Car", "food", "bus" })
+                ed.AddTag(tag);
+            var untagged = Add(-2, 10, Exp);
+            ed.UpdateFilterItem(Acc.Filter, "IsOn", true);
+            Acc.Filter.Tags.RemoveTag("food");
+            Assert.Equal(3, Plan.AllTags.TagObjectList.Count); // as the settings tab shows them
+            ed.RemoveTag("car");
+            Assert.Equal(new[] { "food", "bus" }, Plan.AllTags.TagObjectList.Select(t => t.TagName));
+
+            Plan.AllTags.Clear();
+            Assert.Empty(Acc.Filter.Tags.TagCollection);
+            Assert.Equal(new[] { untagged }, Acc.FilteredEvents);
+        }
+
+        /// <summary> Weeks and days hold whole days, whatever the time of the dates they are made from. </summary>
+        [Fact]
+        public void WeeksAndDaysHoldWholeDays()
+        {
+            DateTime d = new DateTime(2024, 3, 6);
+            var week = new Week(d.AddHours(18));
+            Assert.Equal(new Week(d.AddHours(9)), week);
+            Assert.Equal(new Week(d.AddHours(9)).GetHashCode(), week.GetHashCode());
+            Assert.True(week.ContainsDate(week.FirstDate.AddHours(1)));
+            Assert.True(week.ContainsDate(week.LastDate.AddHours(20)));
+            Assert.Equal(new Day(d.AddHours(9)), new Day(d.AddHours(18)));
+            Assert.True(new Day(d).ContainsDate(d.AddHours(9)));
         }
 
         [Fact]

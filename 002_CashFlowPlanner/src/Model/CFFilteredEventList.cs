@@ -56,8 +56,12 @@ namespace CashFlowPlanner.Model {
 				return m_Filter;
 			}
 			set {
-				// Handlers are added and never removed, so setting the same filter again makes
-				// each notification run more than once.
+				// The handlers leave the filter set before, so each notification runs once.
+				if (m_Filter != null) {
+					m_Filter.OnExpand -= expand;
+					m_Filter.OnShrink -= shrink;
+					m_Filter.OnUpdate -= update;
+				}
 				m_Filter = value;
 				m_Filter.OnExpand += expand;
 				m_Filter.OnShrink += shrink;

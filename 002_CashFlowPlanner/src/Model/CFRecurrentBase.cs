@@ -20,8 +20,11 @@ namespace CashFlowPlanner.Model {
 		/// <summary> How much was really spent (or earned) all together. </summary>
 		public Int32 TotalAmount {
 			get {
-				// Assumes every child has the template Amount; e.g. 50 × 12 events = 600.
-				return Amount * m_Events.Count;
+				// The children's own amounts, which differ after a change made only to future events.
+				double total = 0.0;
+				foreach (CFEvent ev in m_Events)
+					total += ev.AmountDouble;
+				return (Int32)Math.Round(total);
 			}
 		}
 

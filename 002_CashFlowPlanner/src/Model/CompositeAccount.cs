@@ -134,6 +134,8 @@ namespace CashFlowPlanner.Model
             if (compEvent == null)
                 return -1;
 
+            eventToCompEventMap.Remove(anEvent.ID);
+            compEvent.Detach();
             var i = Events.IndexOf(compEvent);
             Events.Remove(compEvent);
             FilteredList.RemoveEvent(compEvent);
@@ -151,6 +153,8 @@ namespace CashFlowPlanner.Model
 
         private void repopulateEvents()
         {
+            foreach (CompositeEvent compEvent in m_CompositeEvents)
+                compEvent.Detach();
             m_CompositeEvents.Clear();
             eventToCompEventMap.Clear();
             m_curEventIndex = -1;
@@ -357,6 +361,14 @@ namespace CashFlowPlanner.Model
         public void Refresh()
         {
             this.CopyDataFrom(m_originalEvent);
+        }
+
+        /// <summary>
+        /// stop following the original event, once this wrapper is dropped
+        /// </summary>
+        public void Detach()
+        {
+            m_originalEvent.PropertyChanged -= new PropertyChangedEventHandler(origEvent_PropertyChanged);
         }
 
         void origEvent_PropertyChanged(object sender, PropertyChangedEventArgs e)

@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Security.Cryptography;
+using System.Runtime.Serialization;
 
 namespace CashFlowPlanner.Model
 {
@@ -9,8 +10,12 @@ namespace CashFlowPlanner.Model
     {
         [NonSerialized]
         static private readonly MD5CryptoServiceProvider md5Hasher = new MD5CryptoServiceProvider();
+        static private readonly RNGCryptoServiceProvider s_random = new RNGCryptoServiceProvider();
         private byte[] m_Password;
         private int m_Length;
+        // random for each password set; files saved without it keep their unsalted MD5 hash
+        [OptionalField]
+        private byte[] m_Salt;
 
         public delegate void PasswordHandler();
         [field:NonSerialized]
@@ -22,6 +27,8 @@ namespace CashFlowPlanner.Model
             { m_Password = null; m_Length = 0; }
             else
             {
+                m_Salt = new byte[16];
+                s_random.GetBytes(m_Salt);
                 m_Password = cryptString(i_typedPsw);
                 m_Length = i_typedPsw.Length;
             }
@@ -51,7 +58,10 @@ namespace CashFlowPlanner.Model
 
         private byte[] cryptString(string i_str)
         {
-            return md5Hasher.ComputeHash(Encoding.Default.GetBytes(i_str));
+            if (m_Salt == null)
+                return md5Hasher.ComputeHash(Encoding.Default.GetBytes(i_str));
+            using (var kdf = new Rfc2898DeriveBytes(i_str, m_Salt, 10000))
+                return kdf.GetBytes(20);
         }
 
         public Password()

@@ -160,13 +160,15 @@ namespace CashFlowPlanner.Model
             {
                 // the assembly name of the generic argument was saved inside the type name;
                 // replace it with the name of the current assembly
-                if(DeserializedAssemblyName == null)
+                int i0 = typeName.IndexOf("[CashFlowPlanner.");
+                if(DeserializedAssemblyName == null && i0 >= 0)
                 {
-                    int i1 = typeName.IndexOf(", ");
-                    int i2 = typeName.IndexOf("]]");
+                    int i1 = typeName.IndexOf(", ", i0);
+                    int i2 = typeName.IndexOf("]", i1);
                     DeserializedAssemblyName = typeName.Substring(i1 + 2, i2 - i1 - 2);
                 }
-                typeName = typeName.Replace(DeserializedAssemblyName, thisAsm.FullName);
+                if (DeserializedAssemblyName != null)
+                    typeName = typeName.Replace(DeserializedAssemblyName, thisAsm.FullName);
 
                 if (assemblyName.StartsWith("System"))
                 {
@@ -189,8 +191,25 @@ namespace CashFlowPlanner.Model
             //"System.ComponentModel.BindingList`1[[CashFlowPlanner.Model.CFAccount, CYRIDOR_Data, Version...
             //(assembly of the sub-type is in the type name; enough to also include version...)
             Type type = Type.GetType(string.Format("{0}, {1}", typeName, asmName));
+            // only the types a plan holds; a null type would let the formatter load any type itself
+            if (type == null || !isPlanType(type))
+                throw new SerializationException("Type not allowed in a plan file: " + typeName);
             return type;
         }
+
+        // the plan's own types, the collections and comparers they are kept in, and the system values in these
+        private static bool isPlanType(Type type)
+        {
+            if (type.IsGenericType)
+                return s_planGenerics.Contains(type.GetGenericTypeDefinition()) && type.GetGenericArguments().All(isPlanType);
+            return type.Assembly == typeof(CashFlowPlan).Assembly || s_planSystemTypes.Contains(type);
+        }
+
+        private static readonly Type[] s_planGenerics = { typeof(BindingList<>), typeof(List<>), typeof(Dictionary<,>), typeof(KeyValuePair<,>),
+            typeof(SortedList<,>), EqualityComparer<string>.Default.GetType().GetGenericTypeDefinition(), Comparer<int>.Default.GetType().GetGenericTypeDefinition() };
+        // CompareInfo and CompareOptions: the culture-aware comparer of older files
+        private static readonly Type[] s_planSystemTypes = { typeof(object), typeof(string), typeof(int), typeof(Guid),
+            typeof(System.Globalization.CompareInfo), typeof(System.Globalization.CompareOptions) };
 
     }
 

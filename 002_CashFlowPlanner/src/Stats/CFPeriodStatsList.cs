@@ -94,10 +94,12 @@ namespace CashFlowPlanner.Stats
 
         public override void Complete()
         {
-            //[1] Fill in zero balances
-            IEnumerable<TPeriodStats> period_values = m_PeriodStatsDic.Values;
+            //[1] Sort the list, as periods outside the Reset range were appended at its end
+            m_PeriodStatList.Sort();
+
+            //[2] Fill in zero balances, in date order
             TPeriodStats prev_stats = null;
-            foreach (TPeriodStats curr_stats in period_values)
+            foreach (TPeriodStats curr_stats in m_PeriodStatList)
             {
                 if (prev_stats != null)
                 {
@@ -109,9 +111,6 @@ namespace CashFlowPlanner.Stats
                 }
                 prev_stats = curr_stats;
             }
-
-            //[2] Sort the list
-            m_PeriodStatList.Sort();
         }
     }
 }

@@ -151,6 +151,7 @@ public class StatsFilterUILogic
             StatToDTPicker.Value = DateUtil.Today;
             Jan1stCBox.Checked = false;
             Dec31stCBox.Checked = false;
+            FromTodayCBox.Checked = false;
             OnlyFutureCBox.Checked = false;
             bUpdatingDates = false;
         }

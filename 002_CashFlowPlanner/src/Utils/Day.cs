@@ -6,8 +6,7 @@ namespace CashFlowPlanner.Utils
 {
 
 	/// <summary>
-	/// A one-day period; first and last date are the same stored value, including any time of day
-	/// it was set with.
+	/// A one-day period; first and last date are the same stored value, the day at midnight.
 	/// </summary>
 	public class Day : IPeriod, IComparable, IComparable<Day>, IEquatable<Day>
 	{
@@ -30,7 +29,7 @@ namespace CashFlowPlanner.Utils
 		
 		public void SetFromDate (DateTime date)
 		{
-			m_theDay = date;
+			m_theDay = date.Date;
 		}
 
 		#endregion
@@ -44,9 +43,8 @@ namespace CashFlowPlanner.Utils
 
 		public bool ContainsDate (DateTime date)
 		{
-			// Exact DateTime equality, so a date carrying a time of day does not match a day
-			// stored at midnight.
-			return date == m_theDay;
+			// Any time of the day matches the day.
+			return date.Date == m_theDay;
 		}
 
 		#endregion
@@ -122,9 +120,8 @@ namespace CashFlowPlanner.Utils
 
         public override bool Equals (object obj)
 		{
-			// The cast throws for an object that is not a Day, and a null argument fails when
-			// Equals reads other.FirstDate.
-			return Equals ((Day)obj);
+			Day other = obj as Day;
+			return other != null && Equals (other);
 		}
 		
 		public override int GetHashCode ()

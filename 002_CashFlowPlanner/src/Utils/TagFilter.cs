@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace CashFlowPlanner.Utils
 {
@@ -33,9 +34,13 @@ namespace CashFlowPlanner.Utils
 			}
 			set
 			{
+				// The handlers leave the set assigned before, so each change arrives once.
+				if (m_AllTags != null)
+				{
+					m_AllTags.OnAddTag -= new TagSetHandler (m_AllTags_OnAddTag);
+					m_AllTags.OnRemoveTag -= new TagSetHandler (m_AllTags_OnRemoveTag);
+				}
 				m_AllTags = value;
-				// Handlers are added on every assignment and never removed, so assigning the same
-				// set twice makes each change arrive twice.
 				m_AllTags.OnAddTag += new TagSetHandler (m_AllTags_OnAddTag);
 				m_AllTags.OnRemoveTag += new TagSetHandler (m_AllTags_OnRemoveTag);
 				if (m_hasFullTags)
@@ -227,7 +232,16 @@ namespace CashFlowPlanner.Utils
 		
 		private void m_AllTags_OnRemoveTag(String tag)
 		{
-			this.RemoveTag(tag);
+			// Null: the plan's tags were cleared at once; those no longer in it leave this filter,
+			// and the empty tag stays as selected.
+			if (tag == null)
+			{
+				foreach (String t in new List<String> (TagCollection))
+					if (!m_AllTags.ContainsTag (t))
+						this.RemoveTag(t);
+			}
+			else
+				this.RemoveTag(tag);
 		}
 
 		#region Copy

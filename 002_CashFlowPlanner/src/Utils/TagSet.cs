@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 
 using System.ComponentModel;
@@ -160,6 +161,8 @@ namespace CashFlowPlanner.Utils
 
 		protected void removeTagNoEvent (String tag)
 		{
+			// The name as stored, since the lists below match it in its own letter case.
+			tag = TagCollection.FirstOrDefault (t => keyComparer.Equals (t, tag)) ?? tag;
 			dict.Remove (tag);
 			if (m_TagObjectList != null)
 				m_TagObjectList.Remove (new TagObject (tag));
@@ -266,11 +269,12 @@ namespace CashFlowPlanner.Utils
 		{
 			Clear ();
 			// At most 20 parts; anything past the 19th delimiter stays in the last tag. The
-			// returned count includes blank parts that trim to empty.
+			// returned count includes blank parts that trim to empty, which add no tag.
 			String[] words = str.Split (delimiter, 20, StringSplitOptions.RemoveEmptyEntries);
 			foreach (String word in words)
 			{
-				AddTag (word.Trim ());
+				if (word.Trim () != "")
+					AddTag (word.Trim ());
 			}
 			return words.Length;
 		}
@@ -401,8 +405,9 @@ namespace CashFlowPlanner.Utils
 
 		public bool Equals (TagSet other)
 		{
-			// Equal counts with containment in both directions; case is ignored.
-			return this.Count == other.Count && this.ContainsAll (other);
+			// Equal counts and every tag of the other stored here, so containment holds both ways;
+			// case is ignored. The stored tags are read, not a filter's ContainsAll.
+			return this.Count == other.Count && other.TagCollection.All (dict.ContainsKey);
 		}
 
 		#endregion

@@ -28,9 +28,9 @@ namespace CashFlowPlanner.Utils
 
         public void SetFromDate(DateTime date)
         {
-            // Steps back by the weekday offset to reach the week's first day. The time of day is
-            // kept, so ContainsDate compares with that time.
-            m_1stDateOfWeek = date.AddDays (-DateUtil.DayOfWeek2Int (date.DayOfWeek));
+            // Steps back by the weekday offset to reach the week's first day, at midnight, so
+            // dates of one week give equal weeks whatever their time of day.
+            m_1stDateOfWeek = date.Date.AddDays (-DateUtil.DayOfWeek2Int (date.DayOfWeek));
         }
 
         #endregion
@@ -44,9 +44,8 @@ namespace CashFlowPlanner.Utils
 
         public bool ContainsDate(DateTime date)
         {
-            // The bounds are inclusive and hold the stored time, so a later time on the last day
-            // falls outside.
-            return FirstDate <= date && date <= LastDate;
+            // The bounds are whole days, so any time on the last day falls inside.
+            return FirstDate <= date && date.Date <= LastDate;
         }
 
         #endregion
@@ -127,7 +126,7 @@ namespace CashFlowPlanner.Utils
 
         public override bool Equals (object obj)
 		{
-			return Equals ((Week)obj);
+			return Equals (obj as Week);
 		}
 		
 		public override int GetHashCode ()
