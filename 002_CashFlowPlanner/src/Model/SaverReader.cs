@@ -207,9 +207,9 @@ namespace CashFlowPlanner.Model
 
         private static readonly Type[] s_planGenerics = { typeof(BindingList<>), typeof(List<>), typeof(Dictionary<,>), typeof(KeyValuePair<,>),
             typeof(SortedList<,>), EqualityComparer<string>.Default.GetType().GetGenericTypeDefinition(), Comparer<int>.Default.GetType().GetGenericTypeDefinition() };
-        // CompareInfo and CompareOptions: the culture-aware comparer of older files
+        // CompareInfo, CompareOptions and SortVersion: the culture-aware comparer of older files
         private static readonly Type[] s_planSystemTypes = { typeof(object), typeof(string), typeof(int), typeof(Guid),
-            typeof(System.Globalization.CompareInfo), typeof(System.Globalization.CompareOptions) };
+            typeof(System.Globalization.CompareInfo), typeof(System.Globalization.CompareOptions), typeof(System.Globalization.SortVersion) };
 
     }
 
