@@ -389,8 +389,8 @@ namespace CashAndTheCity.Forms {
         int iPageNum = 0; //
 
         private void printDocument1_PrintPage( object sender, PrintPageEventArgs e ) {
-            DataGridView dataGridView1 = m_TabEventsForm.EventsGrid;
-            Font fontBold = new Font( dataGridView1.Font, FontStyle.Bold );
+            DataGridView eventsGrid = m_TabEventsForm.EventsGrid;
+            Font fontBold = new Font( eventsGrid.Font, FontStyle.Bold );
 
             //Page number
             iPageNum++;
@@ -408,9 +408,9 @@ namespace CashAndTheCity.Forms {
             //Later
 
             if ( bFirstPage ) {
-                foreach ( DataGridViewColumn GridCol in dataGridView1.Columns ) {
-                    columnWidth = (int) System.Math.Floor( (double) GridCol.Width / (double) iTotalWidth *
-                        (double) e.MarginBounds.Width );
+                foreach ( DataGridViewColumn GridCol in eventsGrid.Columns ) {
+                    columnWidth = (int) System.Math.Floor( (double) GridCol.Width / iTotalWidth *
+                        e.MarginBounds.Width );
 
                     // Measuring string to get the required height for each cell
                     iHeaderHeight = System.Math.Max( iHeaderHeight, (int) ( e.Graphics.MeasureString( GridCol.HeaderText, 
@@ -425,8 +425,8 @@ namespace CashAndTheCity.Forms {
 
             // Rows are printed in grid order, including the row height plus 5 units of padding per
             // row.
-            while ( iRow <= dataGridView1.Rows.Count - 1 ) {
-                DataGridViewRow GridRow = dataGridView1.Rows[iRow];
+            while ( iRow <= eventsGrid.Rows.Count - 1 ) {
+                DataGridViewRow GridRow = eventsGrid.Rows[iRow];
 
                 // Measuring string to get the required height for each cell
                 iCellHeight = GridRow.Height + 5;
@@ -459,7 +459,7 @@ namespace CashAndTheCity.Forms {
                                 e.MarginBounds.Width ).Height - 13 );
 
                         top = e.MarginBounds.Top;
-                        foreach ( DataGridViewColumn GridCol in dataGridView1.Columns ) {
+                        foreach ( DataGridViewColumn GridCol in eventsGrid.Columns ) {
                             e.Graphics.FillRectangle( Brushes.LightSkyBlue,
                                 new Rectangle( arrColumnLefts[iCount], top, arrColumnWidths[iCount], iHeaderHeight ) );
                             e.Graphics.DrawRectangle( Pens.Black, 
