@@ -264,21 +264,21 @@ namespace CashFlowPlanner.Model {
 		protected override void onDateChanged() {
 			base.onDateChanged();
 			if (m_IsInLedger && m_Account != null)
-				((ICFEventListener)m_Account).OnEventDateChanged(this);
+				m_Account.OnEventDateChanged(this);
 			updateTransferTarget();
 		}
 
 		protected override void onAmountChanged() {
 			base.onAmountChanged();
 			if (m_IsInLedger && m_Account != null)
-				((ICFEventListener)m_Account).OnEventAmountChanged(this);
+				m_Account.OnEventAmountChanged(this);
 			updateTransferTarget();
 		}
 
 		protected override void onOtherFieldChanged(String i_propertyName) {
 			base.onOtherFieldChanged(i_propertyName);
 			if (m_IsInLedger && m_Account != null)
-				((ICFEventListener)m_Account).OnOtherFieldChanged(this);
+				m_Account.OnOtherFieldChanged(this);
 			updateTransferTarget();
 		}
 
