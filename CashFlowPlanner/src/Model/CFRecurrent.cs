@@ -458,7 +458,7 @@ namespace CashFlowPlanner.Model
                 || !numbersImpl.SequenceEqual((other as CFRecurrent).numbersImpl))
                 return false;
 
-            return base.EqualTo((CFEventData)other);
+            return base.EqualTo(other);
         }
 
     }
