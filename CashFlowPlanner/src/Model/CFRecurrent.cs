@@ -376,8 +376,8 @@ namespace CashFlowPlanner.Model
             var dates = getListOfDates(i_onlyFuture);
             // indexes in the accounts where to start deleting the balance;
             // use the earliest (i.e. smallest) index from all the ones affected
-            int firstDestIdx = -1;
-            int firstOriginIdx = -1;
+            int firstLedgerIndex = -1;
+            int firstTransferIndex = -1;
 
             foreach (DateTime date in dates)
             {
@@ -390,16 +390,16 @@ namespace CashFlowPlanner.Model
                     ev.TransferAccount = TransferAccount;
                 }
                 m_Events.Add(ev);
-                int outOriginIdx = 0;
-                var destStartIdx = ev.AddToAccount(out outOriginIdx, massUpdate:true);
+                int transferIndex = 0;
+                var ledgerIndex = ev.AddToAccount(out transferIndex, massUpdate:true);
 
-                calcFirstIndex(ref firstDestIdx, destStartIdx);
-                calcFirstIndex(ref firstOriginIdx, outOriginIdx);
+                calcFirstIndex(ref firstLedgerIndex, ledgerIndex);
+                calcFirstIndex(ref firstTransferIndex, transferIndex);
             }
-            Account.AfterMassChange(firstDestIdx < 0 ? 0 : firstDestIdx);
+            Account.AfterMassChange(firstLedgerIndex < 0 ? 0 : firstLedgerIndex);
             if (IsTransfer)
             {
-                TransferAccount.AfterMassChange(firstOriginIdx < 0 ? 0 : firstOriginIdx);
+                TransferAccount.AfterMassChange(firstTransferIndex < 0 ? 0 : firstTransferIndex);
             }
         }
 
