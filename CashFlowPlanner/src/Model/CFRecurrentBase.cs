@@ -79,14 +79,14 @@ namespace CashFlowPlanner.Model {
 		public virtual void propagateRemoveEvents(Boolean i_onlyFuture) {
 			// CFEvent.RemoveFromAccount do not record amount changes,
 			// this method does that job:
-			CFAccount acc1 = null;
+			CFAccount account = null;
 			// Only the account of the last event processed is kept, so this assumes every child
 			// shares one account.
-			CFAccount acc2 = null;
+			CFAccount transferAccount = null;
 			// The lowest ledger index touched is kept, so AfterMassChange can redo the ledger from
 			// that point on.
 			Int32 firstLedgerIndex = -1;
-			Int32 secondLedgerIndex = -1;
+			Int32 firstTransferIndex = -1;
 
 			foreach (CFEvent ev in m_Events) {
 				// With i_onlyFuture, events dated today are processed too; only strictly earlier
@@ -95,18 +95,18 @@ namespace CashFlowPlanner.Model {
 					continue;
 
 				// And also does not change ledger resave flags that we need
-				Int32 ascIndex;
+				Int32 transferIndex;
 				// Change notices are turned off for each event; a single mass change per account
 				// is recorded after the loop.
-				int ledgerIndex = ev.RemoveFromAccount(out ascIndex,
+				int ledgerIndex = ev.RemoveFromAccount(out transferIndex,
 						false /* notify change */, true /* ignoreRecurrent */);
 
-				acc1 = ev.Account;
+				account = ev.Account;
 				if (this.IsTransfer)
-					acc2 = ev.TransferAccount;
+					transferAccount = ev.TransferAccount;
 
 				calcFirstIndex(ref firstLedgerIndex, ledgerIndex);
-				calcFirstIndex(ref secondLedgerIndex, ascIndex);
+				calcFirstIndex(ref firstTransferIndex, transferIndex);
 			} // end for each event to remove
 
 			// do actual removal:
@@ -121,11 +121,11 @@ namespace CashFlowPlanner.Model {
 				m_Events.Clear();
 
 			// to record amount and ledger resave changes
-			if (acc1 != null)
-				acc1.AfterMassChange(firstLedgerIndex < 0 ? 0 : firstLedgerIndex);
+			if (account != null)
+				account.AfterMassChange(firstLedgerIndex < 0 ? 0 : firstLedgerIndex);
 			if (this.IsTransfer) {
-				if (acc2 != null)
-					acc2.AfterMassChange(secondLedgerIndex < 0 ? 0 : secondLedgerIndex);
+				if (transferAccount != null)
+					transferAccount.AfterMassChange(firstTransferIndex < 0 ? 0 : firstTransferIndex);
 			}
 		}
 
