@@ -255,11 +255,11 @@ namespace CashFlowPlanner.Model {
 
 			// Moving is refused while sorting is on, because the sorted view is read-only and its
 			// order comes from names.
-			bool bindIfSucceeded =
+			bool canMove =
 					i_oldIndex >= 0 && i_newIndex >= 0
 					&& i_oldIndex != i_newIndex
 					&& !isSorted();
-			if (!bindIfSucceeded)
+			if (!canMove)
 				return false; // nothing to do
 
 			IList<CFEventType> list = EventTypes(i_dir);
