@@ -210,8 +210,7 @@ namespace CashFlowPlanner.Model {
 
 			// Example: sorted types "Food", "Rent" plus new "Car" gives index 0; in preset order
 			// it is always the last slot.
-			int index = isSorted() ? list.IndexOf(i_etype) : list.Count-1;
-			return index;
+			return isSorted() ? list.IndexOf(i_etype) : list.Count-1;
 		}
 
 		/// <summary> Removes an event type. </summary>
