@@ -72,7 +72,7 @@ namespace CashFlowPlanner.Model {
 		/// </summary>
 		private Boolean isSorted() {
 			return CashFlowPlanner.App.CYRIDORApplication.TheInstance
-					.Settings.EventTypesOrderBy == "Alpha"; // const
+					.Settings.EventTypesOrderBy == CashFlowPlanner.App.OrderByConsts.Alpha;
 		}
 
 		/// <summary>
