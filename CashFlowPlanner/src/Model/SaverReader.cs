@@ -81,8 +81,7 @@ namespace CashFlowPlanner.Model
             {
                 cyridorBinder.DeserializedAssemblyName = null;
                 binFormat.Binder = cyridorBinder;
-                object obj = binFormat.Deserialize(readStream);
-                plan = (CashFlowPlan)obj;
+                plan = (CashFlowPlan)binFormat.Deserialize(readStream);
             }
             return plan;
         }
@@ -93,8 +92,7 @@ namespace CashFlowPlanner.Model
             binFormat.Binder = cyridorBinder;
 
             stream.Seek(0, System.IO.SeekOrigin.Begin);
-            object obj = binFormat.Deserialize(stream);
-            CashFlowPlan plan = (CashFlowPlan)obj;
+            CashFlowPlan plan = (CashFlowPlan)binFormat.Deserialize(stream);
             plan.FileName = plan.OriginalFileName;
             plan.Modified = plan.OriginalModified;
             plan.AwakeAfterRead();
@@ -172,13 +170,11 @@ namespace CashFlowPlanner.Model
 
                 if (assemblyName.StartsWith("System"))
                 {
-                    Assembly sysAsmPacklib = Assembly.GetAssembly(typeof(BindingList<CFAccount>));
-                    asmName = sysAsmPacklib.FullName;
+                    asmName = Assembly.GetAssembly(typeof(BindingList<CFAccount>)).FullName;
                 }
                 else if (assemblyName.StartsWith("mscorlib"))
                 {
-                    Assembly mscorlibAsm = Assembly.GetAssembly(typeof(Dictionary<string, CFEventType>));
-                    asmName = mscorlibAsm.FullName;
+                    asmName = Assembly.GetAssembly(typeof(Dictionary<string, CFEventType>)).FullName;
                 }
             }
             else if (typeName == "System.CultureAwareComparer")
