@@ -72,7 +72,7 @@ namespace CashFlowPlanner.Model {
 		/// </summary>
 		private Boolean isSorted() {
 			return CashFlowPlanner.App.CYRIDORApplication.TheInstance
-					.Settings.EventTypesOrderBy == "Alpha"; // const
+					.Settings.EventTypesOrderBy == CashFlowPlanner.App.OrderByConsts.Alpha;
 		}
 
 		/// <summary>
@@ -210,8 +210,7 @@ namespace CashFlowPlanner.Model {
 
 			// Example: sorted types "Food", "Rent" plus new "Car" gives index 0; in preset order
 			// it is always the last slot.
-			int index = isSorted() ? list.IndexOf(i_etype) : list.Count-1;
-			return index;
+			return isSorted() ? list.IndexOf(i_etype) : list.Count-1;
 		}
 
 		/// <summary> Removes an event type. </summary>
@@ -255,11 +254,11 @@ namespace CashFlowPlanner.Model {
 
 			// Moving is refused while sorting is on, because the sorted view is read-only and its
 			// order comes from names.
-			bool bindIfSucceeded =
+			bool canMove =
 					i_oldIndex >= 0 && i_newIndex >= 0
 					&& i_oldIndex != i_newIndex
 					&& !isSorted();
-			if (!bindIfSucceeded)
+			if (!canMove)
 				return false; // nothing to do
 
 			IList<CFEventType> list = EventTypes(i_dir);
