@@ -85,11 +85,11 @@ namespace CashFlowPlanner.Stats
 
         private TPeriodStats addPeriod(TPeriod period)
         {
-            TPeriodStats monthStats = new TPeriodStats();
-            monthStats.Period = period;
-            m_PeriodStatsDic.Add(period, monthStats);
-            m_PeriodStatList.Add(monthStats);
-            return monthStats;
+            TPeriodStats periodStats = new TPeriodStats();
+            periodStats.Period = period;
+            m_PeriodStatsDic.Add(period, periodStats);
+            m_PeriodStatList.Add(periodStats);
+            return periodStats;
         }
 
         public override void Complete()

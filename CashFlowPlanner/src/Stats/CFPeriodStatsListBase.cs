@@ -33,7 +33,7 @@ namespace CashFlowPlanner.Stats
 
 		public IPeriodStats GetPeriodStatsForDate(DateTime date)
 		{
-			return (IPeriodStats)getPeriodStatsForDate(date);
+			return getPeriodStatsForDate(date);
 		}
 		protected abstract CFPeriodStatsBase getPeriodStatsForDate(DateTime date);
 
