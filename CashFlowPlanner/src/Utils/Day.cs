@@ -49,7 +49,7 @@ namespace CashFlowPlanner.Utils
 
 		#endregion
 
-		#region IObjPeriod implementation
+		#region IPeriod implementation
 
 		public DateTime FirstDate {
 			get {
@@ -65,8 +65,7 @@ namespace CashFlowPlanner.Utils
 
 		public string ValueStr {
 			get {
-				var ret = DateUtil.Date2Str (FirstDate);
-				return ret;
+				return DateUtil.Date2Str (FirstDate);
 			}
 		}
 
@@ -94,15 +93,14 @@ namespace CashFlowPlanner.Utils
 		{
 			// Whole days from d1 to d2; negative when d2 is earlier, and partial days are
 			// truncated.
-			return (int)d2.FirstDate.Subtract (d1.FirstDate).Days;
+			return d2.FirstDate.Subtract (d1.FirstDate).Days;
 		}
 
         #region IComparable<Day> implementation
 
         public int CompareTo (Day other)
 		{
-			int ret = FirstDate.CompareTo (other.FirstDate);
-			return ret;
+			return FirstDate.CompareTo (other.FirstDate);
 		}
 
         #endregion

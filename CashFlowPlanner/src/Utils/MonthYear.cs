@@ -100,8 +100,7 @@ namespace CashFlowPlanner.Utils
             get
             {
                 // The month name arrays are zero-based, hence MonthNum - 1.
-                string ret = DateUtil.DateTimeFormat.AbbreviatedMonthNames[MonthNum - 1] + "-" + Year;
-                return ret;
+                return DateUtil.DateTimeFormat.AbbreviatedMonthNames[MonthNum - 1] + "-" + Year;
             }
         }
 
@@ -109,8 +108,7 @@ namespace CashFlowPlanner.Utils
         {
             get
             {
-                string ret = DateUtil.DateTimeFormat.MonthNames[MonthNum - 1] + ", " + Year;
-                return ret;
+                return DateUtil.DateTimeFormat.MonthNames[MonthNum - 1] + ", " + Year;
             }
         }
 
@@ -131,8 +129,7 @@ namespace CashFlowPlanner.Utils
         {
             // December 2023 to February 2024 gives 12 + (2 - 12) = 2; negative when my2 is
             // earlier.
-            int ret = (my2.Year - my1.Year) * 12 + (my2.MonthNum - my1.MonthNum);
-            return ret;
+            return (my2.Year - my1.Year) * 12 + (my2.MonthNum - my1.MonthNum);
         }
 
         #region IComparable<MonthYear> implementation

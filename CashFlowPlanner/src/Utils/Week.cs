@@ -50,7 +50,7 @@ namespace CashFlowPlanner.Utils
 
         #endregion
 
-        #region IObjPeriod2 implementation
+        #region IPeriod implementation
 
 
         public DateTime FirstDate
@@ -73,8 +73,7 @@ namespace CashFlowPlanner.Utils
         {
             get
             {
-                string ret = DateUtil.Date2Str(FirstDate);
-                return ret;
+                return DateUtil.Date2Str(FirstDate);
             }
         }
 
@@ -83,8 +82,7 @@ namespace CashFlowPlanner.Utils
             get
             {
                 // A date range for the week, such as first to seventh day.
-                string ret = DateUtil.Date2Str(FirstDate) + '-' + DateUtil.Date2Str(LastDate);
-                return ret;
+                return DateUtil.Date2Str(FirstDate) + '-' + DateUtil.Date2Str(LastDate);
             }
         }
 
@@ -104,8 +102,7 @@ namespace CashFlowPlanner.Utils
 
         public int CompareTo(Week other)
         {
-            int ret = FirstDate.CompareTo(other.FirstDate);
-            return ret;
+            return FirstDate.CompareTo(other.FirstDate);
         }
 
         #endregion
