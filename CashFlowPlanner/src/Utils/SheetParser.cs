@@ -79,8 +79,7 @@ namespace CashFlowPlanner.Utils
             string colChar = m_eventPropToColumnMap[propName];
 			// Only the first character of the mapped column letter counts, so mappings beyond
 			// column Z cannot be expressed.
-			int ret = colChar[0] - 'A';
-			return ret;
+			return colChar[0] - 'A';
         }
 
         private string columnValueFor(int iRow, int iCol)
