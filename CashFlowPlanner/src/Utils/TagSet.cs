@@ -59,7 +59,7 @@ namespace CashFlowPlanner.Utils
 
 		private bool isSorted ()
 		{
-			return CYRIDORApplication.TheInstance.Settings.EventTypesOrderBy == "Alpha";
+			return CYRIDORApplication.TheInstance.Settings.EventTypesOrderBy == OrderByConsts.Alpha;
 		}
 
 		private void refillTagObjectListSortedA ()
