@@ -84,7 +84,7 @@ namespace CashFlowPlanner.Utils
         private void addAllTagsNoEvents()
         {
             // Selecting all tags also selects the empty tag, keeping HasFullTags consistent with
-            // autoUpdateHasAnyTag.
+            // autoUpdateHasFullTags.
             m_hasEmptyTag = true;
             foreach (String tag in AllTags.TagCollection)
                 if (!(base.ContainsTag (tag)))
@@ -109,7 +109,7 @@ namespace CashFlowPlanner.Utils
                 if (m_hasEmptyTag != value)
                 {
                     m_hasEmptyTag = value;
-                	autoUpdateHasAnyTag ();
+                	autoUpdateHasFullTags ();
                 	if (m_hasEmptyTag)
                     	raiseOnAddTag (StrNoTag);
                		else
@@ -121,7 +121,7 @@ namespace CashFlowPlanner.Utils
 		/// <summary>
 		/// HasFullTags holds only when every plan tag and the empty tag are selected.
 		/// </summary>
-		private void autoUpdateHasAnyTag ()
+		private void autoUpdateHasFullTags ()
 		{
 			// Reads m_AllTags, so AllTags must be assigned before tags are added or removed.
 			if (Count == m_AllTags.Count && m_hasEmptyTag)
@@ -147,7 +147,7 @@ namespace CashFlowPlanner.Utils
 			else
 			{
 				base.AddTag (tag);
-				autoUpdateHasAnyTag ();
+				autoUpdateHasFullTags ();
 			}
 		}
 		
@@ -160,7 +160,7 @@ namespace CashFlowPlanner.Utils
 			else
 			{
 				removeTagNoEvent (tag);
-				autoUpdateHasAnyTag ();
+				autoUpdateHasFullTags ();
 				raiseOnRemoveTag (tag);
 			}
 		}
