@@ -24,7 +24,7 @@ namespace CashFlowPlanner.Undo
             _editStats = new EditSessionStats();
         }
 
-        #region ICFEditor Members
+        #region ICATCEditor Members
         public CashFlowPlanner.Model.CashFlowPlan ThePlan
         {
             get { return _planHolder.ThePlan; }
@@ -130,8 +130,8 @@ namespace CashFlowPlanner.Undo
             using (recordAction())
             {
                 theEvent.Account = ThePlan.ActiveAccount;
-                // Added is not used; the created count is taken from EventsCount instead.
-                int Added = ThePlan.AddRecurrent(theEvent, onlyFuture, true);
+                // Its result is not used; the created count is taken from EventsCount instead.
+                ThePlan.AddRecurrent(theEvent, onlyFuture, true);
                 ++_editStats.CreatedRecurrents;
                 _editStats.CreatedEvents += theEvent.EventsCount;
             } // using
@@ -265,11 +265,11 @@ namespace CashFlowPlanner.Undo
             m_prevActionWasAnUpdateFilterItem = true;
         }
 
-        public void UpdateStatsSettings(CFStatsSettings theFilter, CFStatsSettings changedSample)
+        public void UpdateStatsSettings(CFStatsSettings theSettings, CFStatsSettings changedSample)
         {
             using (recordAction())
             {
-                theFilter.CopyFrom(changedSample);
+                theSettings.CopyFrom(changedSample);
             } // using
         }
         public int MoveEventForward(CFEvent theEvent)

@@ -59,7 +59,7 @@ namespace CashFlowPlanner.Undo
         
         void FilterAddAllEventTypes(CFEventFilter theFilter, CFDirection i_dir);
 
-        void UpdateStatsSettings(CFStatsSettings theFilter,
+        void UpdateStatsSettings(CFStatsSettings theSettings,
             CFStatsSettings changedSample);
   }
 }
