@@ -162,9 +162,9 @@ namespace CashFlowPlanner.App
         bool sendSaveLogImpl(List<LogSaveItem> saveLog)
         {
             var jsonText = JsonConvert.SerializeObject(saveLog, Formatting.Indented);
-            var logRunUrl = CYRIDORApplication.TheInstance.Settings.LogSaveApiUrl +
+            var logSaveUrl = CYRIDORApplication.TheInstance.Settings.LogSaveApiUrl +
                 calcCheckSum(jsonText);
-            var task = postAsync(logRunUrl, jsonText);
+            var task = postAsync(logSaveUrl, jsonText);
             return task.Result.StatusCode == HttpStatusCode.OK;
         }
 
