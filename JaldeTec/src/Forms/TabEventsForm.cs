@@ -617,12 +617,12 @@ namespace JaldeTec.Forms
         {
             EventsGridContextMenu.Enabled = true;
 
-            CFEvent creating = EventsBindingSource.Current as CFEvent;
-            MenuItemRecurrentEdit.Enabled = (creating.Recurrent != null);
-            MenuItemMoveDown.Enabled = m_Account.CanMoveEventForward(creating);
-            MenuItemMoveUp.Enabled = m_Account.CanMoveEventBackward(creating);
+            CFEvent selected = EventsBindingSource.Current as CFEvent;
+            MenuItemRecurrentEdit.Enabled = (selected.Recurrent != null);
+            MenuItemMoveDown.Enabled = m_Account.CanMoveEventForward(selected);
+            MenuItemMoveUp.Enabled = m_Account.CanMoveEventBackward(selected);
             // Balance adjusters cannot be copied.
-            MenuItemCreateACopy.Enabled = !(creating is CFBalanceAdjuster);
+            MenuItemCreateACopy.Enabled = !(selected is CFBalanceAdjuster);
         }
 
         private void MenuItemEventEdit_Click(object sender, EventArgs e)
