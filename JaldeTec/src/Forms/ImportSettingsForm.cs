@@ -253,7 +253,7 @@ namespace JaldeTec.Forms
             DataGridViewRow row = new DataGridViewRow();
             MappingGrid.Rows.Add(row);
         }
-        private void ImportPreviewForm_VisibleChanged(object sender, EventArgs e)
+        private void ImportSettingsForm_VisibleChanged(object sender, EventArgs e)
         {
             if (this.Visible) //this can't be done in OnLoad!
             {
@@ -752,7 +752,7 @@ namespace JaldeTec.Forms
             this.Name = "ImportSettingsForm";
             this.ShowInTaskbar = false;
             this.TopMost = true;
-            this.VisibleChanged += new EventHandler(this.ImportPreviewForm_VisibleChanged);
+            this.VisibleChanged += new EventHandler(this.ImportSettingsForm_VisibleChanged);
             ((ISupportInitialize)(this.PreviewGrid)).EndInit();
             this.panel1.ResumeLayout(false);
             this.panel2.ResumeLayout(false);
