@@ -172,17 +172,17 @@ namespace JaldeTec.Forms {
       // One extra zero column with a blank label follows the events, and there are at least two
       // columns. Three events give four columns, the last one empty.
       int numCol = Math.Max( listStats.TheList.Count + 1, 2 );
-      double[] balances = new double[numCol];
+      double[] sums = new double[numCol];
       for ( int idx = 0; idx < numCol; idx++ ) {
         if ( idx < listStats.TheList.Count ) {
-          balances[idx] = listStats.TheList[idx].Sum;
+          sums[idx] = listStats.TheList[idx].Sum;
         }
         else {
-          balances[idx] = 0;
+          sums[idx] = 0;
         }
       }
       HistogramPlot histo = new HistogramPlot();
-      histo.DataSource = balances;
+      histo.DataSource = sums;
       histo.Pen = System.Drawing.Pens.DarkGray;
       histo.Filled = true;
       histo.RectangleBrush = brush;
