@@ -67,8 +67,8 @@ namespace JaldeTec.Forms {
 		}
 
 		public bool CallEditAdjustBalanceDialog(CFBalanceAdjuster i_event) {
-			((CFEvent)_balAdjSample).CopyDataFrom((CFEvent)i_event);
-			((CFEvent)_balAdjSample).BalanceDouble = ((CFEvent)i_event).BalanceDouble;
+			_balAdjSample.CopyDataFrom(i_event);
+			_balAdjSample.BalanceDouble = i_event.BalanceDouble;
 			adjustBalanceForm.Event = _balAdjSample;
 			adjustBalanceForm.Text = CashFlowPlanner.CultResources.STR_EditAdjustBalanceTitle;
 			bool ok = (m_adjustBalanceForm.ShowDialog() == DialogResult.OK);
@@ -133,7 +133,7 @@ namespace JaldeTec.Forms {
 		}
 
 		public bool CallEditRecurrentDialog(CFRecurrent i_recurrent) {
-			((CFEventData)_recurrentSample).CopyDataFrom((CFEventData)i_recurrent);
+			_recurrentSample.CopyDataFrom(i_recurrent);
 			recurrentForm.Event = _recurrentSample;
 			var activePlan = MainFormBase.Instance.ActivePlan;
 			bool ok = recurrentForm.ShowDialog(null, activePlan.TypeList, activePlan.AllTags, _cyridorEditor);
