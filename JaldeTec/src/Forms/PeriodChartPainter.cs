@@ -291,7 +291,7 @@ namespace JaldeTec.Forms
                 graphics.FillRectangle(todayBrush, x, HeightBorder, pixelsInAPeriod, PaintedAreaHeight);
             }
 
-            int balancePixels = (int) Math.Round((double) periodStats.EndBalance / rateWorldY2Pixels);
+            int balancePixels = (int) Math.Round(periodStats.EndBalance / rateWorldY2Pixels);
             // A balance of zero pixels falls through to the negative branch with a height of zero,
             // so nothing shows.
             if (balancePixels > 0)
@@ -306,7 +306,7 @@ namespace JaldeTec.Forms
                 graphics.FillRectangle(negativeBalanceBrush, x, zeroY + 1, pixelsInAPeriod, -balancePixels);
             }
 
-            int incomePixels = (int) Math.Round((double) periodStats.IncomeSum / rateWorldY2Pixels);
+            int incomePixels = (int) Math.Round(periodStats.IncomeSum / rateWorldY2Pixels);
             if (incomePixels != 0)
             {
                 Brush incomeBrush = periodStats.Period.LastDate <= DateUtil.Today ? pastIncomeBrush : futureIncomeBrush;
@@ -315,15 +315,15 @@ namespace JaldeTec.Forms
                 graphics.FillRectangle(incomeBrush, x, zeroY - incomePixels, pixelsInHalfPeriod, incomePixels);
             }
 
-            int expenseFixels = (int) Math.Round((double) periodStats.ExpenseSum / rateWorldY2Pixels);
-            if (expenseFixels != 0)
+            int expensePixels = (int) Math.Round(periodStats.ExpenseSum / rateWorldY2Pixels);
+            if (expensePixels != 0)
             {
                 Brush expenseBrush = periodStats.Period.LastDate <= DateUtil.Today
                     ? pastExpenseBrush
                     : futureExpenseBrush;
                 // Expense fills the same left half going down from zero, so it can overlap the
                 // negative balance bar.
-                graphics.FillRectangle(expenseBrush, x, zeroY + 1, pixelsInHalfPeriod, expenseFixels);
+                graphics.FillRectangle(expenseBrush, x, zeroY + 1, pixelsInHalfPeriod, expensePixels);
             }
         }
 
