@@ -94,12 +94,12 @@ namespace JaldeTec.Forms
 
 		void EventTypeList_OnMoveEventType(CFDirection i_dir, int i_oldIndex, int i_newIndex)
 		{
-			TreeNode n = getTree(i_dir).Nodes[0];
+			TreeNode r = getTree(i_dir).Nodes[0];
 			// The node is taken out and reinserted, so indexes follow the list: moving from 0 to 2
 			// in A,B,C gives B,C,A.
-			TreeNode c = n.Nodes[i_oldIndex];
-			n.Nodes.RemoveAt(i_oldIndex);
-			n.Nodes.Insert(i_newIndex, c);
+			TreeNode n = r.Nodes[i_oldIndex];
+			r.Nodes.RemoveAt(i_oldIndex);
+			r.Nodes.Insert(i_newIndex, n);
 		}
 		
 		string rootName(CFDirection i_dir)
@@ -111,19 +111,19 @@ namespace JaldeTec.Forms
 		
 		void initTree(CFDirection i_dir)
 		{
-			TreeView r = getTree(i_dir);
-			TreeNode n = r.Nodes[0];
-			r.BeginUpdate();
-			n.Nodes.Clear();
-			n.Name = rootName(i_dir);
-			n.Text = rootName(i_dir);
-			n.ToolTipText = rootName(i_dir);
+			TreeView tree = getTree(i_dir);
+			TreeNode r = tree.Nodes[0];
+			tree.BeginUpdate();
+			r.Nodes.Clear();
+			r.Name = rootName(i_dir);
+			r.Text = rootName(i_dir);
+			r.ToolTipText = rootName(i_dir);
 			foreach (CFEventType etype in m_Filter.EventTypeList.EventTypes(i_dir))
-				addEventTypeNode(n, etype);
-			r.ExpandAll();
-			r.EndUpdate();
+				addEventTypeNode(r, etype);
+			tree.ExpandAll();
+			tree.EndUpdate();
 			// Setting Checked here raises AfterCheck, which can call back into Tree_AfterCheck.
-			n.Checked = m_Filter.GetInclude(i_dir);
+			r.Checked = m_Filter.GetInclude(i_dir);
 			updateTypesTree(i_dir);
 		}
 
