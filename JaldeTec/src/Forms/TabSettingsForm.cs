@@ -285,8 +285,7 @@ namespace JaldeTec.Forms
            if (!m_Plan.Password.IsEmpty())
            {
                // Only the length is shown; a 5 character password displays as "*****".
-               int n = m_Plan.Password.Length;
-               fakePsw = fakePsw.PadRight(n, FAKE_PSW_CHAR[0]);
+               fakePsw = fakePsw.PadRight(m_Plan.Password.Length, FAKE_PSW_CHAR[0]);
            }
            PasswordFakeBox.Text = fakePsw;
        }
