@@ -26,11 +26,11 @@ namespace JaldeTec.Utils
     {
       // A line feed inside a value would split the record, so it becomes a space; a carriage
       // return is left as is.
-      string str1 = str.Replace("\"", "\"\""); // replace one quote (") with double quotes ("")
+      string escaped = str.Replace("\"", "\"\""); // replace one quote (") with double quotes ("")
       // replace new line with space
-      str1 = str1.Replace("\n", " ");
+      escaped = escaped.Replace("\n", " ");
       // not replace CR-LF here, because CSV file is text (not binary)
-      writeValue("\"" + str1 + "\""); // values are surrounded with double quotes
+      writeValue("\"" + escaped + "\""); // values are surrounded with double quotes
     }
 
     /// <summary>

@@ -50,9 +50,9 @@ namespace JaldeTec.Utils
     {
       slWorkbook.SetCellValue(iRow, iCol, date);
       // Setting the Date Time format
-      SLStyle sdsd2 = slWorkbook.CreateStyle();
-      sdsd2.FormatCode = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
-      slWorkbook.SetCellStyle(iRow, iCol, sdsd2);
+      SLStyle dateStyle = slWorkbook.CreateStyle();
+      dateStyle.FormatCode = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
+      slWorkbook.SetCellStyle(iRow, iCol, dateStyle);
     }
 
     private void endSheet(int colCount)
