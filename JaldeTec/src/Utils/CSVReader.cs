@@ -73,10 +73,9 @@ public class CSVReader : CashFlowPlanner.Utils.ISheetReader
 
     public void Prepare(int sheetIndex)
     {
-      int iDelim = sheetIndex;
       // Only the first character of the chosen delimiter is used, so a multi-character list
       // separator is cut to one character.
-      m_curDelimiter = m_delimiters[iDelim][0];
+      m_curDelimiter = m_delimiters[sheetIndex][0];
       readCSV();
     }
 

@@ -56,8 +56,7 @@ namespace JaldeTec.Utils
                 return -1;
             }
             string column = m_eventPropToColumnMap[propName];
-            int iCol = ((int)column[0]) - 65;
-            return iCol;
+            return column[0] - 65;
         }
 
         private string columnValueFor(int iRow, int iCol)
