@@ -360,7 +360,7 @@ namespace JaldeTec.Forms
             AutoBackupCheckBox.Checked = Properties.Settings.Default.AutoBackups;
             LocalDatesCheckBox.Checked = Properties.Settings.Default.UseLocalDateFormat;
             // Any stored value other than "Alpha" shows as manual ordering.
-            AutoSortTypesCheckBox.Checked = Properties.Settings.Default.EventTypesOrderBy == "Alpha";
+            AutoSortTypesCheckBox.Checked = Properties.Settings.Default.EventTypesOrderBy == OrderByConsts.Alpha;
             // The value is put in as text, while DecimalPlacesComboBox_SelectedIndexChanged stores
             // the index. These agree only when item i reads as i: 2 places selects the text "2",
             // which must be index 2.
@@ -550,9 +550,9 @@ namespace JaldeTec.Forms
         private void AutoSortTypesCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             if (AutoSortTypesCheckBox.Checked == true)
-                Properties.Settings.Default.EventTypesOrderBy = "Alpha";
+                Properties.Settings.Default.EventTypesOrderBy = OrderByConsts.Alpha;
             else
-                Properties.Settings.Default.EventTypesOrderBy = "Manual";
+                Properties.Settings.Default.EventTypesOrderBy = OrderByConsts.Manual;
 
             //this is for when it gets re-sorted right away / triggers events for lists
             if (m_Plan != null)
