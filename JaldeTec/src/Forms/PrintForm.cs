@@ -84,7 +84,7 @@ namespace JaldeTec.Forms {
     //PrintPage
     private void printDocument1_PrintPage( object sender, PrintPageEventArgs e ) {
       //The grid to print
-      DataGridView dataGridView1 = m_GridViewToPrint;
+      DataGridView gridToPrint = m_GridViewToPrint;
       // Mono's printer graphics draw text 100/72 too large and too far out, and clip it in layout rectangles.
       if ( Type.GetType( "Mono.Runtime" ) != null && !printDocument1.PrintController.IsPreview ) {
         e.Graphics.PageUnit = GraphicsUnit.Point;   // text is no longer clipped, lines grow by 100/72 like it
@@ -92,9 +92,9 @@ namespace JaldeTec.Forms {
         e.Graphics.ScaleTransform( 0.72f, 0.72f );  // both back to 1/100 inch
       }
       //bold font
-      Font boldFont = new Font( dataGridView1.Font, FontStyle.Bold );
+      Font boldFont = new Font( gridToPrint.Font, FontStyle.Bold );
       //Font brush
-      Brush fontBrush = new SolidBrush( dataGridView1.DefaultCellStyle.ForeColor );
+      Brush fontBrush = new SolidBrush( gridToPrint.DefaultCellStyle.ForeColor );
       // Incremented before drawing, so the first page is titled 1.
       iPageNum++;
 
@@ -106,11 +106,11 @@ namespace JaldeTec.Forms {
       // Column positions are computed once per print pass and reused on every later page, because
       // bFirstPage is cleared at the first page break.
       if ( bFirstPage ) {
-        foreach( DataGridViewColumn GridCol in dataGridView1.Columns ) {
+        foreach( DataGridViewColumn GridCol in gridToPrint.Columns ) {
           // Each column gets its share of the printable width, e.g. widths 100 and 300 over an 800
           // wide margin area give 200 and 600. Math.Floor can leave the total a few units short of
           // the margin width.
-          double ColPercent = (double) GridCol.Width / (double) iTotalWidth;
+          double ColPercent = (double) GridCol.Width / iTotalWidth;
           iTmpWidth = (int) Math.Floor( ColPercent * e.MarginBounds.Width );
 
           // The header row takes the height of its tallest header.
@@ -126,8 +126,8 @@ namespace JaldeTec.Forms {
       }
       // iRow survives between PrintPage calls, so each page resumes at the first row not yet
       // printed.
-      while ( iRow <= dataGridView1.Rows.Count - 1 ) {
-        DataGridViewRow GridRow = dataGridView1.Rows[iRow];
+      while ( iRow <= gridToPrint.Rows.Count - 1 ) {
+        DataGridViewRow GridRow = gridToPrint.Rows[iRow];
 
         // Adds 5 units of padding to each printed row.
         iCellHeight = GridRow.Height + 5;
@@ -143,7 +143,7 @@ namespace JaldeTec.Forms {
         } else {
           if ( bNewPage ) {
             // Draw Header
-            top = printPageHeader( e, dataGridView1, boldFont, fontBrush, top );
+            top = printPageHeader( e, gridToPrint, boldFont, fontBrush, top );
           }
           // Draw Rows
           printRow( GridRow, e, top, fontBrush );
@@ -164,7 +164,7 @@ namespace JaldeTec.Forms {
       fontBrush.Dispose();
     }
 
-    private int printPageHeader( PrintPageEventArgs e, DataGridView dataGridView1,
+    private int printPageHeader( PrintPageEventArgs e, DataGridView gridToPrint,
         Font boldFont, Brush fontBrush, int iTopMargin ) {
       // The title and the date are drawn above the top margin, 13 units clear of it, so they don't
       // overlap the column headers.
@@ -189,7 +189,7 @@ namespace JaldeTec.Forms {
       // The header is always placed at the top margin, because it is only drawn at the start of a
       // page.
       int iHeaderColumn = 0;
-      foreach( DataGridViewColumn GridCol in dataGridView1.Columns ) {
+      foreach( DataGridViewColumn GridCol in gridToPrint.Columns ) {
         e.Graphics.FillRectangle( Brushes.LightGray,
             new Rectangle( arrColumnLefts[iHeaderColumn], iTopMargin,
             arrColumnWidths[iHeaderColumn], iHeaderHeight ) );
