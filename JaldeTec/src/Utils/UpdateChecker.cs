@@ -100,9 +100,9 @@ namespace JaldeTec.Utils
     private string getTheLatestVersion()
     {
       string theLatestVersion = "";
-      XmlNodeList nl1 = m_xmlPAD.SelectNodes("/XML_DIZ_INFO/Program_Info/Program_Version");
-      if (nl1.Count > 0)
-        theLatestVersion = nl1[0].InnerText;
+      XmlNodeList versionNodes = m_xmlPAD.SelectNodes("/XML_DIZ_INFO/Program_Info/Program_Version");
+      if (versionNodes.Count > 0)
+        theLatestVersion = versionNodes[0].InnerText;
       return theLatestVersion;
     }
 
